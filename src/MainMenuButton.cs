@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MainMenuButton : MonoBehaviour {
+
+
+	public void Restart(){
+		
+		Application.LoadLevel("MainMenu");
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MainMenuButtonHover : MonoBehaviour {
+
+	public void Restart(){
+		
+		Application.LoadLevel("MainMenuHover");
+	}
+}

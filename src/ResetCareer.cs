@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class ResetCareer : MonoBehaviour {
+    public int levelB;
+
+    string levelKey = "level";
+
+    // Use this for initialization
+    void Start () {
+
+        levelB = PlayerPrefs.GetInt(levelKey, 0);
+    }
+	
+	
+	
+	public void Reset () {
+
+        levelB = 1;
+
+        PlayerPrefs.SetInt(levelKey, levelB);
+        PlayerPrefs.Save();
+
+    }
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class Sector2 : MonoBehaviour {
+
+	
+	Laps Laps;
+	
+	
+	
+	
+	public GameObject Finishline;
+	
+	
+	
+	// Use this for initialization
+	void Start () {
+		
+		
+		Laps = gameObject.GetComponent<Laps>();
+		
+		
+	}
+	
+	void OnTriggerEnter (Collider other)
+		
+		
+		
+	{
+		if (other.gameObject.tag == "car1") {
+			
+			Finishline.gameObject.GetComponent<Laps>().car1sector2=true;
+			
+		}
+		if (other.gameObject.tag == "car2") {
+			
+			Finishline.gameObject.GetComponent<Laps>().car2sector2=true;
+			
+		}
+		if (other.gameObject.tag == "car3") {
+			
+			Finishline.gameObject.GetComponent<Laps>().car3sector2=true;
+			
+			
+		}
+		if (other.gameObject.tag == "car4") {
+			
+			Finishline.gameObject.GetComponent<Laps>().car4sector2=true;
+			
+		}
+		if (other.gameObject.tag == "player1") {
+			
+			Finishline.gameObject.GetComponent<Laps>().car5sector2=true;
+			
+		}
+		if (other.gameObject.tag == "player2") {
+			
+			Finishline.gameObject.GetComponent<Laps>().car6sector2=true;
+			
+			
+		}
+		
+		
+		
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class restart : MonoBehaviour {
+
+  public void Restart()
+  {
+    Application.LoadLevel(Application.loadedLevel);
+  }
+}
