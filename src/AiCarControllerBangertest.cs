@@ -347,14 +347,14 @@ public class AiCarControllerBangertest : MonoBehaviour
 	private IEnumerator ReverseLeft()
 	{
 		Reverseie = true;
-		GetComponent<WaypointProgressTrackerBanger0712>().enabled = false;
+		GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 		Navigate = false;
 		verticalInput = -4;
 		horizontalInput = -1;
 		yield return new WaitForSeconds(0.5f);
 		Reverseie = false;
 		yield return new WaitForSeconds(0.25f);
-		GetComponent<WaypointProgressTrackerBanger0712>().enabled = true;
+		GetComponent<WaypointProgressTrackerBanger>().enabled = true;
 		stucktime = 0;
 		Navigate = true;
 	}
@@ -362,14 +362,14 @@ public class AiCarControllerBangertest : MonoBehaviour
 	private IEnumerator ReverseRight()
 	{
 		Reverseie = true;
-		GetComponent<WaypointProgressTrackerBanger0712>().enabled = false;
+		GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 		Navigate = false;
 		verticalInput = -4;
 		horizontalInput = 1;
 		yield return new WaitForSeconds(0.5f);
 		Reverseie = false;
 		yield return new WaitForSeconds(0.25f);
-		GetComponent<WaypointProgressTrackerBanger0712>().enabled = true;
+		GetComponent<WaypointProgressTrackerBanger>().enabled = true;
 		stucktime = 0;
 		Navigate = true;
 	}

@@ -287,14 +287,14 @@ public class AiCarControllerDemolition : MonoBehaviour
     IEnumerator ReverseLeft()
     {
         Reverseie = true;
-        GetComponent<WaypointProgressTrackerBanger0712>().enabled = false;
+        GetComponent<WaypointProgressTrackerBanger>().enabled = false;
         Navigate = false;
         verticalInput = -4;
         horizontalInput = -1;
         yield return new WaitForSeconds(0.5f);
         Reverseie = false;
         yield return new WaitForSeconds(0.25f);
-        GetComponent<WaypointProgressTrackerBanger0712>().enabled = true;
+        GetComponent<WaypointProgressTrackerBanger>().enabled = true;
         // Reset here so the stuck timer starts again only after recovery.
         stucktime = 0;
         Navigate = true;
@@ -306,14 +306,14 @@ public class AiCarControllerDemolition : MonoBehaviour
     IEnumerator ReverseRight()
     {
         Reverseie = true;
-        GetComponent<WaypointProgressTrackerBanger0712>().enabled = false;
+        GetComponent<WaypointProgressTrackerBanger>().enabled = false;
         Navigate = false;
         verticalInput = -4;
         horizontalInput = 1;
         yield return new WaitForSeconds(0.5f);
         Reverseie = false;
         yield return new WaitForSeconds(0.25f);
-        GetComponent<WaypointProgressTrackerBanger0712>().enabled = true;
+        GetComponent<WaypointProgressTrackerBanger>().enabled = true;
         stucktime = 0;
         Navigate = true;
     }

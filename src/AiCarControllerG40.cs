@@ -235,7 +235,7 @@ public class AiCarControllerG40 : MonoBehaviour
 		if (!Navigate)
 		{
 					GetComponent<RespawnaidragforceRC>().enabled =(false);
-							GetComponent<WaypointProgressTrackerRC>().enabled =(false);
+							GetComponent<WaypointProgressTrackerBanger>().enabled =(false);
 
 					
         horizontalInput = 0;

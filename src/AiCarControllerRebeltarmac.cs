@@ -111,7 +111,7 @@ public class AiCarControllerRebeltarmac : MonoBehaviour {
 
 	// Use this for initialization
 	void Start(){
-		this.GetComponent<AudioControllerFone>().enabled=false; 
+		this.GetComponent<AudioController>().enabled=false; 
 		randomtime = Random.Range(0.75f, 10f);
 		
 		wf = PlayerPrefs.GetInt("wf",0);

@@ -744,11 +744,11 @@ public class CarControllerTest : MonoBehaviour
             if (Input.GetKeyDown("s")) { brakeInput = true; }
             if (Input.GetKeyUp("s")) { brakeInput = false; }
 
-            if (Input.GetKeyDown("right")) { steerright1 = true; }
-            if (Input.GetKeyUp("right")) { steerright1 = false; }
+            if (Input.GetKeyDown("right")) { steerright1 = true; horizontalInput = 1; }
+            if (Input.GetKeyUp("right")) { steerright1 = false; horizontalInput = 0; }
 
-            if (Input.GetKeyDown("left")) { steerleft1 = true; }
-            if (Input.GetKeyUp("left")) { steerleft1 = false; }
+            if (Input.GetKeyDown("left")) { steerleft1 = true; horizontalInput = -1; }
+            if (Input.GetKeyUp("left")) { steerleft1 = false; horizontalInput = 0; }
 
         }
     }

@@ -30,7 +30,7 @@ public class CircuitIDRebels : MonoBehaviour {
 	public Transform superstarpos;
 	
 	releasecars releasecars;
-	positions1 positions1;
+	positionsVelroTia positions1;
 	public float distance;
 	public float totallaps;
 	public float releasecar;
@@ -223,7 +223,7 @@ public class CircuitIDRebels : MonoBehaviour {
         releasecars = player.GetComponent<releasecars>();
 		if (bangers == true || rebels == true)
 		{
-			totallaps = positionsobj.GetComponent<positions1>().totallaps;
+			totallaps = positionsobj.GetComponent<positionsVelroTia>().totallaps;
 		}
 		
 		if (f1s == true)
@@ -579,9 +579,9 @@ public class CircuitIDRebels : MonoBehaviour {
 		
 		playerlap = player.GetComponent<LapCounter>().lap;
 		if(rebels == true)
-		leader = positionsobj.GetComponent<positions1>().first;
+		leader = positionsobj.GetComponent<positionsVelroTia>().first;
 		if(rebels == true && points == true)
-		position = positionsobj.GetComponent<positions1>().positioncheck;
+		position = positionsobj.GetComponent<positionsVelroTia>().positioncheck;
 		if(f1s == true)
 		leader = positionsobj.GetComponent<positionsVelroTia>().first;
 		if(given == true)	

@@ -11,7 +11,7 @@ public class CircuitIdProgression : MonoBehaviour {
 	public int grade;
 	private LapCounter LapCounter;
 	private releasecars releasecars;
-	private positions1 positions1;
+	private positionsVelroTia positions1;
 	public float playerlap;
 	public GameObject player;
 	public GameObject positionsobj;
@@ -52,7 +52,7 @@ public class CircuitIdProgression : MonoBehaviour {
 		}
 		
 		releasecars = player.GetComponent<releasecars>();
-		totallaps = positionsobj.GetComponent<positions1>().totallaps;
+		totallaps = positionsobj.GetComponent<positionsVelroTia>().totallaps;
 		grade = PlayerPrefs.GetInt (ManchesterBangerKey, 0);
 		levelB = PlayerPrefs.GetInt (levelKey, 0);
 		BritishA = PlayerPrefs.GetInt (BritishKey, 0);
@@ -278,7 +278,7 @@ public class CircuitIdProgression : MonoBehaviour {
 		
 		playerlap = player.GetComponent<LapCounter>().lap;
 
-		leader = positionsobj.GetComponent<positions1>().first;
+		leader = positionsobj.GetComponent<positionsVelroTia>().first;
 		
 		if (given) {
 			

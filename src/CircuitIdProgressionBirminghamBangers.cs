@@ -12,7 +12,7 @@ public class CircuitIdProgressionBirminghamBangers : MonoBehaviour {
 	public int grade;
 	private LapCounter LapCounter;
 	private releasecars releasecars;
-	private positions1 positions1;
+	private positionsVelroTia positions1;
 	public float playerlap;
 	public GameObject player;
 	public GameObject positionsobj;
@@ -54,7 +54,7 @@ public class CircuitIdProgressionBirminghamBangers : MonoBehaviour {
 		}
 		
 		releasecars = player.GetComponent<releasecars>();
-		totallaps = positionsobj.GetComponent<positions1>().totallaps;
+		totallaps = positionsobj.GetComponent<positionsVelroTia>().totallaps;
 		grade = PlayerPrefs.GetInt (BirminghamBangerKey, 0);
 		levelB = PlayerPrefs.GetInt (levelKey, 0);
 		BritishA = PlayerPrefs.GetInt (BritishKey, 0);
@@ -286,7 +286,7 @@ public class CircuitIdProgressionBirminghamBangers : MonoBehaviour {
 		
 		playerlap = player.GetComponent<LapCounter>().lap;		
 		
-		leader = positionsobj.GetComponent<positions1>().first;
+		leader = positionsobj.GetComponent<positionsVelroTia>().first;
 		
 		if (given) {
 			

@@ -11,7 +11,7 @@ public class CircuitIdProgressionFone : MonoBehaviour {
 	public int grade;
 	private LapCounter LapCounter;
 	private releasecars releasecars;
-	private positions1 positions1;
+	private positionsVelroTia positions1;
 	public float playerlap;
 	public GameObject player;
 	public GameObject positionsobj;

@@ -10,7 +10,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 	public int grade;
 	private LapCounter LapCounter;
 	private releasecars releasecars;
-	private positions1 positions1;
+	private positionsVelroTia positions1;
 	public float playerlap;
 	public GameObject player;
 	public GameObject positionsobj;
@@ -193,7 +193,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 		}
 		this.releasecars = player.GetComponent<releasecars> ();
 		if (bangers || rebels) {
-			totallaps = positionsobj.GetComponent<positions1>().totallaps;
+			totallaps = positionsobj.GetComponent<positionsVelroTia>().totallaps;
 		}
 
 		if (f1s) {
@@ -542,7 +542,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 	{
 		playerlap = player.GetComponent<LapCounter> ().lap;
 		if (bangers) {
-			leader = positionsobj.GetComponent<positions1> ().first;
+			leader = positionsobj.GetComponent<positionsVelroTia> ().first;
 		}
 
 		if (f1s) {
@@ -550,7 +550,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 		}
 
 		if (nz) {
-			leader = positionsobj.GetComponent<positionsChamp> ().first;
+			leader = positionsobj.GetComponent<positionsVelroTia> ().first;
 		}
 		if (given == true) {
 			pause.SetActive (false);

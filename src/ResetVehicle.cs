@@ -4,7 +4,7 @@ using System.Collections;
 public class ResetVehicle : MonoBehaviour {
 
 
-AIcar AIcar;
+AiCarControllerBangertest AIcar;
 public float speed;
 
 public float sec;
@@ -18,7 +18,7 @@ void Update()
    {
 	   	sec += Time.deltaTime;
 	   
-   speed = gameObject.GetComponent<AIcar>().mySpeed;
+   speed = gameObject.GetComponent<AiCarControllerBangertest>().speed;
    
    if(speed <= 1 && sec > 5)
    {

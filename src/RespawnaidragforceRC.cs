@@ -1,5 +1,5 @@
 /*
- * Turns a slow or stalled car toward the target of the WaypointProgressTrackerRC on the same
+ * Turns a slow or stalled car toward the target of the WaypointProgressTrackerBanger on the same
  * object. Whenever the tracker's speed is at or below resetspeed, each frame rotates forward
  * toward that target by deltaTime × 2.25 radians. WaitStay applies one 1.25-rate step after
  * WaitSeconds.
@@ -9,7 +9,7 @@ using System.Collections;
 
 public class RespawnaidragforceRC : MonoBehaviour {
 
-		public WaypointProgressTrackerRC ProgressTrack;
+		public WaypointProgressTrackerBanger ProgressTrack;
 		
 		public float speed = 1;
 		
@@ -17,7 +17,7 @@ public class RespawnaidragforceRC : MonoBehaviour {
 		
 		public float waypoint = 1;
 		
-		public WaypointProgressTrackerRC speedcar;
+		public WaypointProgressTrackerBanger speedcar;
 		
 		public float WaitSeconds;
 		 
@@ -27,9 +27,9 @@ public class RespawnaidragforceRC : MonoBehaviour {
 		void Start () {
 		
 		
-		ProgressTrack = gameObject.GetComponent<WaypointProgressTrackerRC>();
+		ProgressTrack = gameObject.GetComponent<WaypointProgressTrackerBanger>();
 		
-		speedcar = gameObject.GetComponent<WaypointProgressTrackerRC>();
+		speedcar = gameObject.GetComponent<WaypointProgressTrackerBanger>();
 		
 		}
 		
@@ -62,7 +62,7 @@ public class RespawnaidragforceRC : MonoBehaviour {
 		void Update () {
 		
 		// Fetched each frame so turning stops once speed rises above resetspeed.
-		speed = gameObject.GetComponent<WaypointProgressTrackerRC>().speed;
+		speed = gameObject.GetComponent<WaypointProgressTrackerBanger>().speed;
 		
 		
 		if (speed <= resetspeed) {
@@ -93,7 +93,7 @@ public class RespawnaidragforceRC : MonoBehaviour {
 		else{
 		
 			 
-			speed = gameObject.GetComponent<WaypointProgressTrackerRC>().speed;
+			speed = gameObject.GetComponent<WaypointProgressTrackerBanger>().speed;
 		}
 		   
 		   

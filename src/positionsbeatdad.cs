@@ -354,7 +354,7 @@ public class positionsbeatdad : MonoBehaviour {
     }
     if (collider.gameObject == car11 && car11lap == totallaps)
     {
-      car11.GetComponent<CarController>().finished = true;
+      car11.GetComponent<CarControllerTest>().finished = true;
     }
     if (collider.gameObject == car12 && car12lap == totallaps)
     {

@@ -75,7 +75,7 @@ IEnumerator wreck()
 			HUD.SetActive (false);
 			pc=true;
 		}
-		if (bangers){raceinprogress = playercar.GetComponent< CarController >().wrecked;}
+		if (bangers){raceinprogress = playercar.GetComponent< CarControllerTest >().wrecked;}
 		if (rebeltest){raceinprogress = playercar.GetComponent< CarControllerTest >().wrecked;}
 
 

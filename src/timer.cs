@@ -43,7 +43,7 @@ public class timer : MonoBehaviour {
 
   public float totallaps;
 
-	private positions1 positions1;
+	private positionsVelroTia positions1;
   public GameObject positionsobj;
   public int lapsdone;
 
@@ -56,7 +56,7 @@ public class timer : MonoBehaviour {
 
     if (bangers == true)
     {
-      totallaps = positionsobj.GetComponent<positions1>().totallaps;
+      totallaps = positionsobj.GetComponent<positionsVelroTia>().totallaps;
     }
 
     if (f1s == true)
@@ -66,7 +66,7 @@ public class timer : MonoBehaviour {
 
     if (nz == true)
     {
-      totallaps = positionsobj.GetComponent<positionsChamp>().totallaps;
+      totallaps = positionsobj.GetComponent<positionsVelroTia>().totallaps;
     }
 
     timertt = true;

@@ -1,0 +1,29 @@
+// Front-end jobs: the title sequence, menus and career buttons, run through the frame loop.
+using UnityEngine;
+using Xunit;
+
+public class FrontEndTests : GameTest
+{
+	// J1: the start runs the title screens by elapsed time, and LoadMenu loads the main menu.
+	[Fact]
+	public void TitleSequenceReachesMainMenu()
+	{
+		Scenes.Register();
+		UnityHost.Load(Scenes.Title);
+		Intro intro = GameObject.Find("Intro").GetComponent<Intro>();
+		UnityHost.Run(1f);
+		Assert.NotNull(GameObject.Find("screen1"));
+		Assert.True(intro.Camera1.enabled);
+		UnityHost.Run(5f);
+		Assert.NotNull(GameObject.Find("screen2"));
+		Assert.Null(GameObject.Find("screen1"));
+		Assert.True(intro.Camera2.enabled && !intro.Camera1.enabled);
+		UnityHost.Run(5f);
+		Assert.NotNull(GameObject.Find("screen3"));
+
+		intro.LoadMenu();
+		UnityHost.Frame();
+		Assert.Equal(Scenes.MainMenu, UnityHost.SceneName);
+		Assert.NotNull(GameObject.Find("MainMenuController").GetComponent<MainMenuController>());
+	}
+}

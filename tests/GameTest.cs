@@ -1,0 +1,23 @@
+// The tests' base: a fresh stand-in and PlayerPrefs file for each test, and no exception left in the game's messages.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+	protected readonly string prefsPath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+
+	protected GameTest()
+	{
+		UnityHost.Reset(prefsPath);
+	}
+
+	public void Dispose()
+	{
+		File.Delete(prefsPath);
+		Assert.Empty(UnityHost.Errors);
+	}
+}
