@@ -462,8 +462,8 @@ public class RaceTests : GameTest
 		Assert.Equal(total, clock.totaltime.text);
 	}
 
-	// J29: with a fixed seed the sixteen cars settle on sixteen distinct slots, each group on its own five (or six)
-	// and stay there after the fiftieth frame.
+	// J29: with a fixed seed the sixteen cars of race 1 are placed, by the end of the placing frames, on sixteen
+	// distinct slots, each group on its own five (the last group six).
 	[Fact]
 	public void RandomGridSettlesOnDistinctSlots()
 	{
