@@ -1,0 +1,209 @@
+// AI drivers (J41): every AiCarController* built as the editor holds it and driven through the frame loop with
+// velocities, triggers and collisions from the host.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class AiCarTests : GameTest
+{
+	static readonly Type[] Drivers =
+	{
+		typeof(AiCarControllerBanger), typeof(AiCarControllerBanger2), typeof(AiCarControllerBanger3),
+		typeof(AiCarControllerBangerLessParameters), typeof(AiCarControllerBangertest), typeof(AiCarControllerDemolition),
+		typeof(AiCarControllerFone2), typeof(AiCarControllerFone2shale), typeof(AiCarControllerFone3shale),
+		typeof(AiCarControllerFone3tarmac), typeof(AiCarControllerG40), typeof(AiCarControllerLegend3),
+		typeof(AiCarControllerRebeltarmac), typeof(AiCarControllerlegend), typeof(AiCarControllerlegend2)
+	};
+
+	static readonly Type[] FrontDriven =
+	{
+		typeof(AiCarControllerBanger), typeof(AiCarControllerBangerLessParameters), typeof(AiCarControllerBangertest),
+		typeof(AiCarControllerDemolition), typeof(AiCarControllerRebeltarmac)
+	};
+
+	// An AI car as the editor holds it: a Rigidbody on the ground, the waypoint tracker with `target` on its one
+	// waypoint, the stalled-car turn, the engine sound, the driver with its wheels and other fields as children and
+	// the inspector's numbers; it starts at `speed` m/s straight ahead, inside `zone` if one is given.
+	static Component Ai(Type type, float x, float z, float speed = 0, GameObject zone = null)
+	{
+		GameObject car = UnityHost.Create(type.Name);
+		Rigidbody body = UnityHost.Add<Rigidbody>(car);
+		body.mass = 1000;
+		body.constraints = RigidbodyConstraints.FreezePositionY;
+		body.velocity = new Vector3(0, 0, speed);
+		Transform target = UnityHost.Create("target").transform;
+		target.position = new Vector3(x, 0, z);
+		WaypointProgressTrackerBanger track = UnityHost.Add<WaypointProgressTrackerBanger>(car);
+		track.waypoints = new[] { target };
+		track.target = target;
+		if (type == typeof(AiCarControllerG40))
+			UnityHost.Add<RespawnaidragforceRC>(car);
+		else
+			UnityHost.Add<RespawnaidragforceBanger>(car);
+		UnityHost.Add<AudioSource>(car);
+		UnityHost.Add<AudioController>(car);
+		Component driver = (Component)typeof(UnityHost).GetMethod("Add").MakeGenericMethod(type).Invoke(null, new object[] { car });
+		var inspector = new Dictionary<string, object>
+		{
+			{ "target", target }, { "Navigate", true }, { "middletarget", true }, { "originalpower", 600 },
+			{ "randompower", 600 }, { "damagelevel1", 100 }, { "damagelevel2", 200 }, { "damagelevel3", 300 },
+			{ "damagelevel4", 400 }, { "maxcrash", 2 }, { "understeer", 0.5f }, { "push", 0.5f }, { "crash", 20 },
+			{ "bighitSounds", new[] { new AudioClip() } }, { "bighitloonSounds", new[] { new AudioClip() } }
+		};
+		foreach (KeyValuePair<string, object> pair in inspector)
+		{
+			var field = type.GetField(pair.Key);
+			if (field != null)
+				field.SetValue(driver, field.FieldType.IsPrimitive ? Convert.ChangeType(pair.Value, field.FieldType) : pair.Value);
+		}
+		UnityHost.Fill(driver, car.transform);
+		if (zone != null)
+			UnityHost.TriggerEnter(car, zone);
+		return driver;
+	}
+
+	static object F(Component c, string field) { return c.GetType().GetField(field).GetValue(c); }
+
+	static WheelCollider W(Component c, string wheel) { return (WheelCollider)F(c, wheel + "Wheel"); }
+
+	// The left wheel of the driven axle, or of the other one.
+	static float Driven(Component c, bool driven)
+	{
+		return W(c, Array.IndexOf(FrontDriven, c.GetType()) >= 0 == driven ? "frontLeft" : "rearLeft").motorTorque;
+	}
+
+	static GameObject Zone(string tag)
+	{
+		GameObject zone = UnityHost.Create(tag, null, tag);
+		UnityHost.Add<Collider>(zone);
+		return zone;
+	}
+
+	// J41: every AI driver steers toward a target to its right, then to its left, and drives its driven wheels.
+	[Fact]
+	public void EveryAiDriverSteersTowardSideTargetAndDrives()
+	{
+		List<Component> cars = new List<Component>();
+		foreach (Type type in Drivers)
+			cars.Add(Ai(type, 10, 30));
+		UnityHost.Frames(5);
+		foreach (Component c in cars)
+		{
+			Assert.True(W(c, "frontLeft").steerAngle > 0 && W(c, "frontRight").steerAngle == W(c, "frontLeft").steerAngle, c.name);
+			Assert.True(Driven(c, true) > 0 && Driven(c, false) == 0, c.name);
+			((Transform)F(c, "target")).position = new Vector3(-10, 0, 30);
+		}
+		UnityHost.Frames(5);
+		foreach (Component c in cars)
+			Assert.True(W(c, "frontLeft").steerAngle < 0, c.name);
+	}
+
+	// J41: in a Brake zone a driver above its corner speed turns its driven wheels backwards and one below it drives
+	// on (AiCarControllerBanger's brake zones are overridden, Demolition has none); in a caution zone the drag goes
+	// to 0.6, while G40 and the legend drivers retire there.
+	[Fact]
+	public void BrakeZonesSlowOnlyFastCarsAndCautionZonesSlowOrRetire()
+	{
+		GameObject brake = Zone("Brake"), caution = Zone("caution");
+		List<Component> fast = new List<Component>(), slow = new List<Component>(), careful = new List<Component>();
+		foreach (Type type in Drivers)
+		{
+			if (type != typeof(AiCarControllerBanger) && type != typeof(AiCarControllerDemolition))
+				fast.Add(Ai(type, 0, 500, 40, brake));
+			slow.Add(Ai(type, 0, 500, 5, brake));
+			if (type.GetField("Navigate") != null)
+				careful.Add(Ai(type, 0, 500, 5, caution));
+		}
+		UnityHost.Frames(5);
+		foreach (Component c in fast)
+			Assert.True(Driven(c, true) < 0, c.name);
+		foreach (Component c in slow)
+			Assert.True(Driven(c, true) > 0, c.name);
+		foreach (Component c in careful)
+		{
+			bool retires = c is AiCarControllerG40 || c.name.ToLower().Contains("legend");
+			Assert.Equal(!retires, (bool)F(c, "Navigate"));
+			Assert.Equal(!retires, c.GetComponent<WaypointProgressTrackerBanger>().enabled);
+			if (!retires)
+				Assert.Equal(0.6f, c.GetComponent<Rigidbody>().drag);
+		}
+	}
+
+	// J41: with damage on, Bangertest and Demolition lose power at each damage level (125, 100, 75) and retire past
+	// the last; Rebeltarmac counts hits over 17.5 with a bang and retires past maxcrash; Banger2 retires past 550,
+	// switching off its tracker and stalled-car turn, steering -0.25, drag 0.6 and no torque.
+	[Fact]
+	public void DamageCutsPowerAndRetiresAiCars()
+	{
+		PlayerPrefs.SetFloat("damage", 1);
+		GameObject wall = UnityHost.Create("wall");
+		Component[] ladder = { Ai(typeof(AiCarControllerBangertest), 0, 30), Ai(typeof(AiCarControllerDemolition), 0, 30) };
+		Component rebel = Ai(typeof(AiCarControllerRebeltarmac), 0, 30), banger = Ai(typeof(AiCarControllerBanger2), 0, 30);
+		UnityHost.Frames(2);
+		foreach (float power in new float[] { 125, 100, 75, 0 })
+		{
+			foreach (Component c in ladder)
+				UnityHost.Collide(c.gameObject, wall, new Vector3(power == 125 ? 150 : 100, 0, 0), new Vector3(), new Vector3());
+			UnityHost.Frames(2);
+			foreach (Component c in ladder)
+			{
+				Assert.Equal(power * 10, W(c, "frontLeft").motorTorque);
+				Assert.Equal(power > 0, (bool)F(c, "Navigate"));
+			}
+		}
+
+		foreach (float hit in new float[] { 10, 20, 20, 20 })
+		{
+			Assert.True((bool)F(rebel, "Navigate"));
+			UnityHost.Collide(rebel.gameObject, wall, new Vector3(hit, 0, 0), new Vector3(), new Vector3());
+			UnityHost.Frame();
+		}
+		UnityHost.Frame();
+		Assert.False((bool)F(rebel, "Navigate"));
+		Assert.Equal(0, W(rebel, "frontLeft").motorTorque);
+		Assert.Equal(3, ((AudioSource)F(rebel, "bighit")).oneShots.Count);
+
+		UnityHost.Collide(banger.gameObject, wall, new Vector3(500, 0, 0), new Vector3(), new Vector3());
+		UnityHost.Frames(2);
+		Assert.True((bool)F(banger, "Navigate"));
+		UnityHost.Collide(banger.gameObject, wall, new Vector3(60, 0, 0), new Vector3(), new Vector3());
+		UnityHost.Frames(2);
+		Assert.False(banger.GetComponent<WaypointProgressTrackerBanger>().enabled || banger.GetComponent<RespawnaidragforceBanger>().enabled);
+		Assert.Equal(-5f, W(banger, "frontLeft").steerAngle);
+		Assert.Equal(0.6f, banger.GetComponent<Rigidbody>().drag);
+		Assert.Equal(0, Driven(banger, true));
+	}
+
+	// J41: a car stuck below speed 3 backs out at full lock (Fone3shale straight) with its tracker off, Demolition
+	// after 9 s, Bangertest, Rebeltarmac and Fone3shale after 20 s; once free each navigates and drives again.
+	[Fact]
+	public void StuckAiCarsReverseOutThenDriveOn()
+	{
+		Type[] types = { typeof(AiCarControllerDemolition), typeof(AiCarControllerBangertest), typeof(AiCarControllerRebeltarmac), typeof(AiCarControllerFone3shale) };
+		Component[] cars = Array.ConvertAll(types, t => Ai(t, 10, 30));
+		UnityHost.Run(8.9f);
+		foreach (Component c in cars)
+			Assert.False((bool)F(c, "Reverseie"));
+		for (int i = 0; i < cars.Length; i++)
+		{
+			UnityHost.Run(i == 0 ? 0.2f : i == 1 ? 11f : 0);
+			Component c = cars[i];
+			Assert.True((bool)F(c, "Reverseie"), c.name);
+			Assert.False(c.GetComponent<WaypointProgressTrackerBanger>().enabled);
+			Assert.True(Driven(c, true) < 0);
+			Assert.Equal(c is AiCarControllerFone3shale ? 0 : 1, Math.Abs((float)F(c, "horizontalInput")));
+			if (i == 0)
+				Assert.False((bool)F(cars[1], "Reverseie"));
+		}
+		foreach (Component c in cars)
+			c.GetComponent<Rigidbody>().velocity = c.transform.forward * 10;
+		UnityHost.Run(4f);
+		foreach (Component c in cars)
+		{
+			Assert.False((bool)F(c, "Reverseie"));
+			Assert.True((bool)F(c, "Navigate") && c.GetComponent<WaypointProgressTrackerBanger>().enabled, c.name);
+			Assert.True(Driven(c, true) > 0, c.name);
+		}
+	}
+}
