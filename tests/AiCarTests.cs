@@ -73,13 +73,6 @@ public class AiCarTests : GameTest
 		return W(c, Array.IndexOf(FrontDriven, c.GetType()) >= 0 == driven ? "frontLeft" : "rearLeft").motorTorque;
 	}
 
-	static GameObject Zone(string tag)
-	{
-		GameObject zone = UnityHost.Create(tag, null, tag);
-		UnityHost.Add<Collider>(zone);
-		return zone;
-	}
-
 	// J41: every AI driver steers toward a target to its right, then to its left, and drives its driven wheels.
 	[Fact]
 	public void EveryAiDriverSteersTowardSideTargetAndDrives()

@@ -110,19 +110,12 @@ public class AiHelperTests : GameTest
 		UnityHost.Add<Collider>(lanes.gameObject);
 		lanes.green.position = new Vector3(5, 0, 0);
 		lanes.red.position = new Vector3(-5, 0, 0);
-		UnityHost.TriggerEnter(lanes.gameObject, Tagged("Player1"));
+		UnityHost.TriggerEnter(lanes.gameObject, Zone("Player1"));
 		UnityHost.Frame();
 		Near(lanes.green.position, lanes.waypoint.position);
-		UnityHost.TriggerEnter(lanes.gameObject, Tagged("Player2"));
+		UnityHost.TriggerEnter(lanes.gameObject, Zone("Player2"));
 		UnityHost.Frame();
 		Near(lanes.red.position, lanes.waypoint.position);
-	}
-
-	static GameObject Tagged(string tag)
-	{
-		GameObject go = UnityHost.Create(tag, null, tag);
-		UnityHost.Add<Collider>(go);
-		return go;
 	}
 
 	// J42: AIfollow turns toward the player by f_RotSpeed x deltaTime of the way each frame and stays where it is.

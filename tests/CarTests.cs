@@ -30,13 +30,6 @@ public class CarTests : GameTest
 		return c;
 	}
 
-	static GameObject Zone(string tag)
-	{
-		GameObject zone = UnityHost.Create(tag, null, tag);
-		UnityHost.Add<Collider>(zone);
-		return zone;
-	}
-
 	static void Hit(Component car, float speed)
 	{
 		UnityHost.Collide(car.gameObject, UnityHost.Create("wall"), new Vector3(speed, 0, 0), new Vector3(), new Vector3());

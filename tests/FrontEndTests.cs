@@ -26,4 +26,22 @@ public class FrontEndTests : GameTest
 		Assert.Equal(Scenes.MainMenu, UnityHost.SceneName);
 		Assert.NotNull(GameObject.Find("MainMenuController").GetComponent<MainMenuController>());
 	}
+
+	// J1: the rebel title goes to its own menu once 2.9 s have passed, and LoadLoch loads its track.
+	[Fact]
+	public void RebelTitleAndLochButton()
+	{
+		Intro intro = UnityHost.Fill(UnityHost.Make<Intro>("Intro"));
+		intro.rebel = true;
+		UnityHost.Run(2.8f);
+		Assert.Empty(UnityHost.Loads);
+		Assert.False(intro.musicoff.activeSelf);
+		UnityHost.Run(0.2f);
+		Assert.Equal("RebelMainMenu", UnityHost.SceneName);
+
+		intro = UnityHost.Fill(UnityHost.Make<Intro>("Intro"));
+		intro.LoadLoch();
+		UnityHost.Frame();
+		Assert.Equal("lochgelly", UnityHost.SceneName);
+	}
 }

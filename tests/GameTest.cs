@@ -15,6 +15,14 @@ public abstract class GameTest : IDisposable
 		UnityHost.Reset(prefsPath);
 	}
 
+	// A trigger zone, found by its tag.
+	protected static GameObject Zone(string tag)
+	{
+		GameObject zone = UnityHost.Create(tag, null, tag);
+		UnityHost.Add<Collider>(zone);
+		return zone;
+	}
+
 	public void Dispose()
 	{
 		File.Delete(prefsPath);

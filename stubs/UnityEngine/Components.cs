@@ -100,7 +100,7 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour
 	{
-		public static float volume { internal get; set; }
+		public static float volume { internal get; set; } = 1f;
 	}
 
 	public class ParticleEmitter : Component

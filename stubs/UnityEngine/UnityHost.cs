@@ -16,6 +16,8 @@ namespace UnityEngine
 			Input.Reset();
 			Application.urls.Clear();
 			Application.quit = false;
+			Application.targetFrameRate = -1;
+			AudioListener.volume = 1f;
 			GUI.labels.Clear();
 			Screen.Set(1280, 720);
 			PlayerPrefs.path = prefsPath;
