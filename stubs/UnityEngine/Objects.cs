@@ -130,13 +130,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
-
-		public bool enabled
-		{
-			get { return isEnabled; }
-			set { isEnabled = value; }
-		}
+		public bool enabled { get; set; } = true;
 	}
 
 	public class MonoBehaviour : Behaviour
