@@ -190,8 +190,6 @@ namespace UnityEngine
 			set { localRot = Quaternion.Euler(value); }
 		}
 
-		internal Vector3 eulerAngles { get { return rotation.eulerAngles; } }
-
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
