@@ -211,7 +211,7 @@ public class AiCarControllerBanger : MonoBehaviour
 
 
 
-	speed = Vector3.Dot (GetComponent<Rigidbody>().velocity, transform.forward);
+	speed = Vector3.Dot (GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
 	
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -208,7 +208,7 @@ public class AiCarControllerBanger3 : MonoBehaviour
         rearLeftWheel.motorTorque = (engineTorque * verticalInput) * 10;
         rearRightWheel.motorTorque = (engineTorque * verticalInput) * 10;
 
-        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
         frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
         frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -180,7 +180,7 @@ public class AiCarControllerBangerLessParameters : MonoBehaviour
 
 		frontLeftWheel.motorTorque = engineTorque * verticalInput * 10;
 		frontRightWheel.motorTorque = engineTorque * verticalInput * 10;
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;    //These wheels turn based on input
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -465,7 +465,7 @@ public class AiCarControllerDemolition : MonoBehaviour
 
 
         // Setting speed variable
-        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
         // Rotating front wheels around to steer vehicle
         frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;

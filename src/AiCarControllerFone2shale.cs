@@ -155,7 +155,7 @@ public class AiCarControllerFone2shale : MonoBehaviour {
 		
 	
 		// calculate the speed of the vehicle from the rigidbody velocity along forward vector
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
 		// To turn the vehicle, steer the working forward facing wheels.
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;	// Degrees, input into CarController.cs will be -1 to 1.  Front Left Wheel

@@ -247,7 +247,7 @@ public class AiCarControllerFone3tarmac : MonoBehaviour
 		// Calculate the Speed of the Vehicle
 
 		// This is set up to be dependant on the current direction the vehicle is facing, turn off to get the speed independant to the direction it's facing.
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -270,7 +270,7 @@ public class AiCarControllerLegend3 : MonoBehaviour {
 		}
 		
 		
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity,transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity,transform.forward) * 2.237f;
 		
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -446,7 +446,7 @@ PlayerPrefs.Save();
 	
 		frontLeftWheel.motorTorque = engineTorque * verticalInput *10f;
 		frontRightWheel.motorTorque = engineTorque * verticalInput * 10f;
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity,transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity,transform.forward) * 2.237f;
 		
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

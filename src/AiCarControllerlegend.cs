@@ -264,7 +264,7 @@ public class AiCarControllerlegend : MonoBehaviour
         rearLeftWheel.motorTorque = engineTorque * verticalInput * 10f; //赛车动力Int32.提速     
         rearRightWheel.motorTorque = engineTorque * verticalInput * 10f;
 
-        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
         // Adds Steering input to front wheels to turn the vehicle.
         frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput; //赛车转向Int32.提速     

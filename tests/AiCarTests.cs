@@ -123,6 +123,29 @@ public class AiCarTests : GameTest
 		}
 	}
 
+	// J41: FixedUpdate keeps speed in mph as Update does, so however frames and physics steps interleave a driver in a
+	// Brake zone at 14.5 m/s (32 mph: over its corner speed 30, under it in m/s) brakes its driven wheels on every frame
+	// (not Banger, whose brake zones are overridden),
+	// and Demolition steering hard at 25 m/s (56 mph: over 50) brakes its rear wheels on every frame.
+	[Fact]
+	public void BrakingHoldsAtMphSpeedsWhateverTheFrameTiming()
+	{
+		GameObject brake = Zone("Brake");
+		List<Component> cars = new List<Component>();
+		foreach (Type type in Drivers)
+			if (type == typeof(AiCarControllerDemolition))
+				cars.Add(Ai(type, 30, 5, 25));
+			else if (type != typeof(AiCarControllerBanger))
+				cars.Add(Ai(type, 0, 500, 14.5f, brake));
+		UnityHost.Frames(2);
+		foreach (float dt in new[] { 0.02f, 0.04f, 0.01f, 0.03f, 0.01f, 0.01f, 0.04f, 0.02f })
+		{
+			UnityHost.Frame(dt);
+			foreach (Component c in cars)
+				Assert.True(Driven(c, !(c is AiCarControllerDemolition)) < 0, c.name + " at " + dt);
+		}
+	}
+
 	// J41: with damage on, Bangertest and Demolition lose power at each damage level (125, 100, 75) and retire past
 	// the last; Rebeltarmac counts hits over 17.5 with a bang and retires past maxcrash; Banger2 retires past 550,
 	// switching off its tracker and stalled-car turn, steering -0.25, drag 0.6 and no torque.
