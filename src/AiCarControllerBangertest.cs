@@ -64,6 +64,7 @@ public class AiCarControllerBangertest : MonoBehaviour
 	public Vector3 RelativeWaypointPosition;
 	public Transform target;
 	public bool Reverseie;
+	private bool reversing;
 	public bool Brake;
 	public bool FollowIn;
 	public bool Navigate;
@@ -347,6 +348,7 @@ public class AiCarControllerBangertest : MonoBehaviour
 	private IEnumerator ReverseLeft()
 	{
 		Reverseie = true;
+		reversing = true;
 		GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 		Navigate = false;
 		verticalInput = -4;
@@ -357,11 +359,13 @@ public class AiCarControllerBangertest : MonoBehaviour
 		GetComponent<WaypointProgressTrackerBanger>().enabled = true;
 		stucktime = 0;
 		Navigate = true;
+		reversing = false;
 	}
 
 	private IEnumerator ReverseRight()
 	{
 		Reverseie = true;
+		reversing = true;
 		GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 		Navigate = false;
 		verticalInput = -4;
@@ -372,6 +376,7 @@ public class AiCarControllerBangertest : MonoBehaviour
 		GetComponent<WaypointProgressTrackerBanger>().enabled = true;
 		stucktime = 0;
 		Navigate = true;
+		reversing = false;
 	}
 
 	void Update()
@@ -539,7 +544,7 @@ if (loon == true)
 		}
 
 
-		if (finished == false)
+		if (finished == false && reversing == false)
 		{
 			if (stucktime > 0.75f && Time.timeSinceLevelLoad > 20 && survivebool == false || stucktime > randomtime && Time.timeSinceLevelLoad > 5 && survivebool == true)
 			{

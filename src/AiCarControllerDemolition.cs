@@ -124,6 +124,8 @@ public class AiCarControllerDemolition : MonoBehaviour
 
     public bool Reverseie;
 
+    bool reversing;
+
     public bool Brake;
 
     public bool FollowIn;
@@ -287,6 +289,7 @@ public class AiCarControllerDemolition : MonoBehaviour
     IEnumerator ReverseLeft()
     {
         Reverseie = true;
+        reversing = true;
         GetComponent<WaypointProgressTrackerBanger>().enabled = false;
         Navigate = false;
         verticalInput = -4;
@@ -298,6 +301,7 @@ public class AiCarControllerDemolition : MonoBehaviour
         // Reset here so the stuck timer starts again only after recovery.
         stucktime = 0;
         Navigate = true;
+        reversing = false;
     }
 
     /// <summary>
@@ -306,6 +310,7 @@ public class AiCarControllerDemolition : MonoBehaviour
     IEnumerator ReverseRight()
     {
         Reverseie = true;
+        reversing = true;
         GetComponent<WaypointProgressTrackerBanger>().enabled = false;
         Navigate = false;
         verticalInput = -4;
@@ -316,6 +321,7 @@ public class AiCarControllerDemolition : MonoBehaviour
         GetComponent<WaypointProgressTrackerBanger>().enabled = true;
         stucktime = 0;
         Navigate = true;
+        reversing = false;
     }
 
 
@@ -395,12 +401,12 @@ public class AiCarControllerDemolition : MonoBehaviour
 
         // Recovery is blocked for the first 9 seconds after the level loads. After that, maxsteer1
         // or maxsteer2 picks which way to back out.
-        if (stucktime > randomtime && Time.timeSinceLevelLoad > 9 && maxsteer1 == true && !finished)
+        if (stucktime > randomtime && Time.timeSinceLevelLoad > 9 && maxsteer1 == true && !finished && !reversing)
         {
             StartCoroutine(ReverseLeft());
         }
 
-        if (stucktime > randomtime && Time.timeSinceLevelLoad > 9 && maxsteer2 == true && !finished)
+        if (stucktime > randomtime && Time.timeSinceLevelLoad > 9 && maxsteer2 == true && !finished && !reversing)
 
 
             StartCoroutine(ReverseRight());

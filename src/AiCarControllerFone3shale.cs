@@ -43,6 +43,7 @@ public class AiCarControllerFone3shale : MonoBehaviour {
 	public bool shale;
 	public int oppolockpower;
 	public bool Reverseie;
+	private bool reversing;
 	public float understeer;
 	public bool panic;
 	
@@ -182,6 +183,7 @@ public class AiCarControllerFone3shale : MonoBehaviour {
 	IEnumerator ReverseLeft(){
 	panic = false;
 	Reverseie = true;
+	reversing = true;
 	engineTorque = originalpower;
 	GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 	Navigate = false;
@@ -195,11 +197,13 @@ public class AiCarControllerFone3shale : MonoBehaviour {
 	Navigate = true;
 	yield return new WaitForSeconds (0.5f);
 	stucktime = -1;
+	reversing = false;
 
 	}
 	IEnumerator ReverseRight(){
 	panic = false;
 Reverseie = true;
+	reversing = true;
 	engineTorque = originalpower;
 	GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 	Navigate = false;
@@ -213,11 +217,13 @@ Reverseie = true;
 	Navigate = true;
 	yield return new WaitForSeconds (0.5f);
 	stucktime = -1;
+	reversing = false;
 
 	}
 	IEnumerator ReverseCentre(){
 	panic = false;
 	Reverseie = true;
+	reversing = true;
 	engineTorque = originalpower;
 	GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 	Navigate = false;
@@ -231,6 +237,7 @@ Reverseie = true;
 	Navigate = true;
 	yield return new WaitForSeconds (0.5f);
 	stucktime = -1;
+	reversing = false;
 	
 	}
 
@@ -247,17 +254,17 @@ Reverseie = true;
 	else{
 	stucktime = 0;
 	}
-	if(stucktime > 0.75f && Time.timeSinceLevelLoad > 20 && maxsteer1 && !finished ){
+	if(stucktime > 0.75f && Time.timeSinceLevelLoad > 20 && maxsteer1 && !finished && !reversing ){
 	Navigate = false;
 	StartCoroutine(ReverseLeft ());
 
 	}
-	if(stucktime > 0.75f && Time.timeSinceLevelLoad > 20 && maxsteer2 && !finished){
+	if(stucktime > 0.75f && Time.timeSinceLevelLoad > 20 && maxsteer2 && !finished && !reversing){
 	Navigate = false;
 	StartCoroutine(ReverseRight ());
 
 	}
-	if(stucktime > 0.75f && Time.timeSinceLevelLoad > 20 && !maxsteer1 && !maxsteer2 && !finished ){
+	if(stucktime > 0.75f && Time.timeSinceLevelLoad > 20 && !maxsteer1 && !maxsteer2 && !finished && !reversing ){
 	Navigate = false;
 	StartCoroutine(ReverseCentre());
 
@@ -295,7 +302,7 @@ Reverseie = true;
 		mphText.text = speed.ToString( "F0" ) + " MPH" ;
 	}
 	}
-	if (!Navigate && !Reverseie){
+	if (!Navigate && !Reverseie && !reversing){
 		GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 	horizontalInput = -0.25f;
 	GetComponent<Rigidbody>().drag = 0.6f;

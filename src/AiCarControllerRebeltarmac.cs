@@ -98,6 +98,7 @@ public class AiCarControllerRebeltarmac : MonoBehaviour {
 	
     public Transform target;
 	public bool Reverseie = false;
+	private bool reversing = false;
 	public bool Brake = false;
 	public bool FollowIn = false;
 	public bool Navigate = false;
@@ -251,6 +252,7 @@ PlayerPrefs.Save();
 	
 	IEnumerator ReverseLeft(){
 		Reverseie = true;
+		reversing = true;
 		
 		GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 		Navigate = false;
@@ -264,12 +266,14 @@ PlayerPrefs.Save();
 			GetComponent<WaypointProgressTrackerBanger>().enabled = true;
 			stucktime = 0;
 			Navigate = true;
+			reversing = false;
 		
 		
 		}
 		
 		IEnumerator ReverseRight(){
 		Reverseie = true;
+		reversing = true;
 		
 		GetComponent<WaypointProgressTrackerBanger>().enabled = false;
 		Navigate = false;
@@ -284,6 +288,7 @@ PlayerPrefs.Save();
 				GetComponent<WaypointProgressTrackerBanger>().enabled = true;
 			stucktime = 0;
 			Navigate = true;
+			reversing = false;
 		
 		
 		}
@@ -368,7 +373,7 @@ PlayerPrefs.Save();
 		
 		
 		
-		if(finished == false)
+		if(finished == false && reversing == false)
 		if((stucktime > 0.75f && Time.timeSinceLevelLoad >20 && survivebool == false ) || (stucktime > randomtime && Time.timeSinceLevelLoad >5 && survivebool == true)){
 			
 			if(maxsteer1)

@@ -222,4 +222,35 @@ public class AiCarTests : GameTest
 			Assert.True(Driven(c, true) > 0, c.name);
 		}
 	}
+
+	// J41: a stuck car backs out once per stuck spell: no copy of its reverse starts while one runs, so its stuck timer
+	// starts afresh when that reverse ends, 0.75 s on (Fone3shale, straight: at -1, 3.8 s on, after 2.75 s back and
+	// 0.55 s forward), and it navigates again with its tracker, corner speed 30 and drag (Fone3shale's not left at a
+	// stopped car's 0 and 0.6).
+	[Fact]
+	public void StuckAiCarsBackOutOnceThenCountAfresh()
+	{
+		Type[] types = { typeof(AiCarControllerDemolition), typeof(AiCarControllerBangertest), typeof(AiCarControllerRebeltarmac), typeof(AiCarControllerFone3shale) };
+		Component[] cars = Array.ConvertAll(types, t => Ai(t, 10, 30));
+		int[] start = new int[cars.Length];
+		for (int frame = 1; frame < 1250; frame++)
+		{
+			UnityHost.Frame();
+			for (int i = 0; i < cars.Length; i++)
+			{
+				Component c = cars[i];
+				bool fone = c is AiCarControllerFone3shale;
+				if (start[i] == 0 && (bool)F(c, "Reverseie"))
+					start[i] = frame;
+				if (start[i] > 0 && frame == start[i] + (fone ? 215 : 63))
+				{
+					Assert.InRange((float)F(c, "stucktime"), fone ? -0.6f : 0.4f, fone ? -0.4f : 0.6f);
+					Assert.True((bool)F(c, "Navigate") && c.GetComponent<WaypointProgressTrackerBanger>().enabled, c.name);
+					Assert.Equal(30f, (float)F(c, "cornerspeed"));
+					Assert.NotEqual(0.6f, c.GetComponent<Rigidbody>().drag);
+				}
+			}
+		}
+		Assert.DoesNotContain(0, start);
+	}
 }
