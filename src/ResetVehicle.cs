@@ -23,6 +23,7 @@ void Update()
    if(speed <= 1 && sec > 5)
    {
 	   
+	   sec = 0;
 	   StartCoroutine(resetcar());
    }
 

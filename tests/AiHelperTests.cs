@@ -20,7 +20,7 @@ public class AiHelperTests : GameTest
 
 	// J42: the tracker leads the AI car round the circuit: its target moves on as the car reaches each waypoint,
 	// wrapping after the last, and the car steers right into each corner; once stalled the car is turned toward the
-	// target at 2.25 rad/s and, 3 s on, put back on the nearest safe point.
+	// target at 2.25 rad/s and, 3 s on, put back on the nearest safe point, once: creeping off it, it is let go.
 	[Fact]
 	public void TrackerLeadsAiCarRoundAndStalledCarRecovers()
 	{
@@ -68,6 +68,9 @@ public class AiHelperTests : GameTest
 		Near(stalledAt, go.transform.position);
 		UnityHost.Run(0.2f);
 		Near(new Vector3(0, 0, 20), go.transform.position);
+		body.velocity = new Vector3(0, 0, 0.4f);
+		UnityHost.Run(1f);
+		Assert.True(go.transform.position.z > 20.3f, "put back again at " + go.transform.position);
 	}
 
 	// J42: RespawnaidragforceRC leaves a car moving faster than resetspeed alone and turns a slow one toward its
