@@ -36,7 +36,7 @@ public class AICarController : MonoBehaviour {
 		if (speedText != null) {
 			speedText.text = "Speed: " + Speed().ToString("f0") + " km/h";
 		}
-		float motor = 1f * torque;
+		float motor = (inputgasbrake < 0 ? -1f : 1f) * torque;
 		if (wheelRL.rpm < idealRPM) {
 			motor = Mathf.Lerp(motor/10f, motor, wheelRL.rpm/idealRPM);
 		} else {

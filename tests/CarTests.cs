@@ -298,8 +298,8 @@ public class CarTests : GameTest
 
 	// J40: inputbutton's buttons steer CarControllerBasic by turnRadius (showing the box) and set its gas; the rear
 	// wheels get the torque ramped by the rear wheel's rpm (up from a tenth below idealRPM, down to none at maxRPM),
-	// the speed text and engine pitch follow the wheel; AICarController steers by inputsteer and brakes by its
-	// buttons; CarSteer steers by steerinput; restart reloads the scene.
+	// the speed text and engine pitch follow the wheel; AICarController steers by inputsteer and brakes, reverses and
+	// drives forward again by its buttons; CarSteer steers by steerinput; restart reloads the scene.
 	[Fact]
 	public void ButtonCarsSteerAndDriveByWheelRpm()
 	{
@@ -335,6 +335,12 @@ public class CarTests : GameTest
 		UnityHost.Frame();
 		Assert.False(buttons.box.activeSelf);
 		Assert.Equal(new[] { 0f, -25f, 12.5f, 100f }, new[] { c.wheelFL.steerAngle, c.wheelRL.motorTorque, ai.wheelRR.motorTorque, ai.wheelRR.brakeTorque });
+		ai.reverse();
+		UnityHost.Frame();
+		Assert.Equal(-12.5f, ai.wheelRR.motorTorque);
+		ai.noreverse();
+		UnityHost.Frame();
+		Assert.Equal(12.5f, ai.wheelRR.motorTorque);
 		buttons.restart();
 		UnityHost.Frame();
 		Assert.Equal(new[] { "carpark", "carpark" }, UnityHost.Loads);
