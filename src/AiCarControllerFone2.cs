@@ -290,7 +290,7 @@ public class AiCarControllerFone2 : MonoBehaviour
 
 
         // The two blocks below always end by setting verticalInput, which replaces the values
-        // above. It ends at 0 only when horizontalInput is below -0.8, and at 1 otherwise.
+        // above. It ends at 0 when horizontalInput is beyond 0.8 either way, and at 1 otherwise.
         if (horizontalInput > 0.8f)
         {
             maxsteer1 = true;
@@ -318,7 +318,7 @@ public class AiCarControllerFone2 : MonoBehaviour
         {
             downForce = 2;
             maxsteer2 = false;
-            verticalInput = 1;
+            verticalInput = maxsteer1 ? 0 : 1;
 
         }
 

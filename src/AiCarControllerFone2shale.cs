@@ -222,7 +222,7 @@ public class AiCarControllerFone2shale : MonoBehaviour {
 			downForce = 2 ;
 			maxsteer2 = false;
 
-			verticalInput = 1;	
+			verticalInput = maxsteer1 ? 0 : 1;	
 		}
 		if (Brake && speed < cornerspeed){
 

@@ -146,6 +146,21 @@ public class AiCarTests : GameTest
 		}
 	}
 
+	// J41: Fone2 and Fone2shale lift off, no torque, for a sharp turn (target over 0.8 to the side) either way.
+	[Fact]
+	public void FoneDriversLiftOffForSharpTurnsEitherWay()
+	{
+		List<Component> cars = new List<Component>();
+		foreach (float x in new float[] { 10, -10 })
+		{
+			cars.Add(Ai(typeof(AiCarControllerFone2), x, 5, 20));
+			cars.Add(Ai(typeof(AiCarControllerFone2shale), x, 5, 20));
+		}
+		UnityHost.Frames(3);
+		foreach (Component c in cars)
+			Assert.True(Driven(c, true) == 0, c.name);
+	}
+
 	// J41: with damage on, Bangertest and Demolition lose power at each damage level (125, 100, 75) and retire past
 	// the last; Rebeltarmac counts hits over 17.5 with a bang and retires past maxcrash; Banger2 retires past 550,
 	// switching off its tracker and stalled-car turn, steering -0.25, drag 0.6 and no torque.
