@@ -113,7 +113,7 @@ public class AiCarControllerBangerLessParameters : MonoBehaviour
 
 		if (mphText != null)
 		{
-			mphText.text = verticalInput.ToString("F0") + " MPH";
+			mphText.text = speed.ToString("F0") + " MPH";
 		}
 
         if (Navigate == false)

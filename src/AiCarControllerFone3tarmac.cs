@@ -187,8 +187,8 @@ public class AiCarControllerFone3tarmac : MonoBehaviour
 
 			if (mphText != null)
 			{
-				// Set the UI Text component to show the current throttle input
-				mphText.text = verticalInput.ToString("F0") + " MPH";
+				// Set the UI Text component to show the current speed
+				mphText.text = speed.ToString("F0") + " MPH";
 			}
 		}
 

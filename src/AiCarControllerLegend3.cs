@@ -197,7 +197,7 @@ public class AiCarControllerLegend3 : MonoBehaviour {
 			}
 		
 			if(mphText!=null){
-				mphText.text= verticalInput.ToString("F0") + " MPH";
+				mphText.text= speed.ToString("F0") + " MPH";
 				
 			}
 		}
@@ -325,7 +325,7 @@ public class AiCarControllerLegend3 : MonoBehaviour {
 		verticalInput = 1;
 		}
 		
-		if(caution == false && maxsteer1 == true || maxsteer2 == true){
+		if(caution == false && (maxsteer1 == true || maxsteer2 == true)){
 	this.GetComponent<Rigidbody>().drag = 0.25f;
 		}
 		
