@@ -124,9 +124,9 @@ public class AiCarTests : GameTest
 	}
 
 	// J41: FixedUpdate keeps speed in mph as Update does, so however frames and physics steps interleave a driver in a
-	// Brake zone at 14.5 m/s (32 mph: over its corner speed 30, under it in m/s) brakes its driven wheels on every frame
-	// (not Banger, whose brake zones are overridden),
-	// and Demolition steering hard at 25 m/s (56 mph: over 50) brakes its rear wheels on every frame.
+	// Brake zone at 14.5 m/s (32 mph: over its corner speed 30, under it in m/s) brakes its driven wheels on every
+	// frame (not Banger, whose brake zones are overridden), and Demolition steering hard at 25 m/s (56 mph: over 50)
+	// brakes its rear wheels on every frame.
 	[Fact]
 	public void BrakingHoldsAtMphSpeedsWhateverTheFrameTiming()
 	{
@@ -248,6 +248,7 @@ public class AiCarTests : GameTest
 		Type[] types = { typeof(AiCarControllerDemolition), typeof(AiCarControllerBangertest), typeof(AiCarControllerRebeltarmac), typeof(AiCarControllerFone3shale) };
 		Component[] cars = Array.ConvertAll(types, t => Ai(t, 10, 30));
 		int[] start = new int[cars.Length];
+		int checks = 0;
 		for (int frame = 1; frame < 1250; frame++)
 		{
 			UnityHost.Frame();
@@ -263,9 +264,10 @@ public class AiCarTests : GameTest
 					Assert.True((bool)F(c, "Navigate") && c.GetComponent<WaypointProgressTrackerBanger>().enabled, c.name);
 					Assert.Equal(30f, (float)F(c, "cornerspeed"));
 					Assert.NotEqual(0.6f, c.GetComponent<Rigidbody>().drag);
+					checks++;
 				}
 			}
 		}
-		Assert.DoesNotContain(0, start);
+		Assert.Equal(cars.Length, checks);
 	}
 }
