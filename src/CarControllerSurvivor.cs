@@ -409,7 +409,7 @@ public class CarControllerSurvivor : MonoBehaviour
 		if (steeringSensitivity < 7)
 			steeringSensitivity = 7;
 		
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 		
 
 
@@ -449,7 +449,9 @@ public class CarControllerSurvivor : MonoBehaviour
 	
 	
 	void OnTriggerExit(Collider other) {
-		inplay = false;
+		if (other.GetComponent<Collider>().tag == "inplay") {
+			inplay = false;
+		}
 	}
 	
 	public void steerright () {

@@ -46,9 +46,8 @@ public class CarControllerTest : MonoBehaviour
 
     private float force;
     /// <summary>
-    /// Holds two units: Update writes the unsigned speed in mph, while FixedUpdate overwrites it
-    /// with the signed forward velocity in metres per second, so each check reads whichever was
-    /// written last.
+    /// Speed in mph: Update writes the unsigned speed, while FixedUpdate overwrites it with the
+    /// signed forward speed, so each check reads whichever was written last.
     /// </summary>
     public float speed;
     
@@ -69,8 +68,8 @@ public class CarControllerTest : MonoBehaviour
 	[Space(10)]
 	public bool finished;
 	/// <summary>
-	/// Torque restored by damage mode 0, by FixedUpdate outside a rolling start and when a
-	/// collision ends; finishing zeroes it.
+	/// Torque restored by damage mode 0, and by FixedUpdate outside a rolling start and when a
+	/// collision ends while the car is undamaged; finishing zeroes it.
 	/// </summary>
 	public float originalpower;
     public float downForce = 3.0f;
@@ -213,6 +212,7 @@ public class CarControllerTest : MonoBehaviour
     public bool st;
 
     public float squeal;
+    private bool squealing;
 
     [Space(10)]
     [Header("Survival Game Objects")]
@@ -232,7 +232,7 @@ public class CarControllerTest : MonoBehaviour
     {
         // Captured before any steering so the Y rotation in Update is always applied on top of the
         // wheel's starting pose.
-        rot = steerWheel.transform.rotation;
+        rot = Quaternion.Euler(steerWheel.transform.localEulerAngles);
     }
     private void Start()
     {
@@ -468,12 +468,13 @@ public class CarControllerTest : MonoBehaviour
     {
 
         // One touch steers by screen half: left gives 1 and right gives -1, while a touch exactly
-        // at the centre leaves the last value.
+        // at the centre leaves the last value; lifting the finger centres the steering.
         if (Input.touchCount == 1)
         {
             Touch touch1 = Input.touches[0];
             if (touch1.position.x < Screen.width / 2) { horizontalInput = 1; test = true; }
             else if (touch1.position.x > Screen.width / 2) { horizontalInput = -1; }
+            if (touch1.phase == TouchPhase.Ended) { horizontalInput = 0; }
         }
 
         // During world final events the rolling start ends on its own once 13 seconds have
@@ -756,11 +757,11 @@ public class CarControllerTest : MonoBehaviour
     private void FixedUpdate()
 	{
         // Once the rolling start is over, these lines set engineTorque on every physics step, 60
-        // while following in and originalpower otherwise, replacing any torque written elsewhere
-        // earlier.
-        if (followin && !rollingstart) { engineTorque = 60; }
+        // while following in and originalpower otherwise, until damage cuts the torque or the
+        // car is wrecked.
+        if (followin && !rollingstart && !wrecked) { engineTorque = 60; }
 
-        if (!followin && !rollingstart) { engineTorque = originalpower; }
+        if (!followin && !rollingstart && damageMode < 1 && !wrecked) { engineTorque = originalpower; }
 
         if (survivebool)
         {
@@ -805,9 +806,9 @@ public class CarControllerTest : MonoBehaviour
             }
             if (squeal == 1)
             {
-                if (speed > 20)
+                if (speed > 20 && !squealing)
                 {
-                    this.BrakeAudio.Play();
+                    this.BrakeAudio.Play(); squealing = true;
                 }
             }
 		}
@@ -817,7 +818,7 @@ public class CarControllerTest : MonoBehaviour
 			this.verticalInput = 0.0f;
             if (squeal == 1)
             {
-                this.BrakeAudio.Stop();
+                this.BrakeAudio.Stop(); squealing = false;
             }
 		}
 		
@@ -826,7 +827,7 @@ public class CarControllerTest : MonoBehaviour
 			this.verticalInput = 1.0f;
             if (squeal == 1)
             {
-                this.BrakeAudio.Stop();
+                this.BrakeAudio.Stop(); squealing = false;
             }
 		}
 		
@@ -839,7 +840,7 @@ public class CarControllerTest : MonoBehaviour
         else { steeringSensitivity = Mathf.Clamp(steeringSensitivity, 7, 20); }// Makes the steering sharper at lower speeds
 
 		// Forward speed is negative when the car moves backwards.
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);      
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;      
 
         frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
         frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;
@@ -981,9 +982,9 @@ public class CarControllerTest : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
 	{
-        // Exiting any trigger clears these flags, not only the follow-in and play-area triggers.
-        if (rebel) { followin = false; }
-        if (survivebool) { inplay = false;  }
+        // Exiting the follow-in or play-area trigger clears its flag.
+        if (rebel && other.GetComponent<Collider>().tag == "FollowIn") { followin = false; }
+        if (survivebool && other.GetComponent<Collider>().tag == "inplay") { inplay = false;  }
     }
 
 	private void OnCollisionEnter(Collision otherCollider)
@@ -1010,7 +1011,7 @@ public class CarControllerTest : MonoBehaviour
 	private void OnCollisionExit(Collision otherCollider)
 	{
 		this.scrapeAudio.Stop();
-		// Ending any contact restores full engine torque.
-		this.engineTorque = originalpower;
+		// Ending any contact restores full engine torque unless damage has cut it.
+		if (damageMode < 1 && !wrecked) { this.engineTorque = originalpower; }
     }
 }

@@ -38,7 +38,7 @@ public class CarControllerVelrotia : MonoBehaviour {
     /// </summary>
     float force;
 	/// <summary>
-	/// Update writes this as miles per hour, and FixedUpdate writes it as forward velocity along
+	/// Miles per hour: Update writes the unsigned speed, and FixedUpdate the signed speed along
 	/// transform.forward, so each reader sees whichever of the two ran last.
 	/// </summary>
 	public float speed;
@@ -489,7 +489,7 @@ public class CarControllerVelrotia : MonoBehaviour {
         if (steeringSensitivity > 25 && speed > 20) { steeringSensitivity = 25; }
         if (steeringSensitivity < 7) { steeringSensitivity = 7; }
         
-        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 
         //Control the Turning of this Vehicle
         frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -73,7 +73,7 @@ public class MobileShip4 : MonoBehaviour
         bonus = false;
     }
 
-    public void FixedUpdate()
+    public void Update()
     {
         shottimer += Time.deltaTime;
         if (shottimer >= 0.15)
@@ -93,8 +93,8 @@ public class MobileShip4 : MonoBehaviour
 
             iconp1.SetActive(true); 
             loadbullet1.SetActive(true);
-            loadbullet1.SetActive(true);
-            loadbullet1.SetActive(true);
+            loadbullet2.SetActive(true);
+            loadbullet3.SetActive(true);
 			nobullets.enabled = false;
 
             shoot = true;

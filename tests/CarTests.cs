@@ -38,8 +38,9 @@ public class CarTests : GameTest
 
 	// J37: the player car rolls to the start on rollingpower behind the yellow flag, then gets originalpower and the
 	// green flag sound; "w" drives the front wheels, the arrow keys steer (down: right +1, left -1; up: 0) as a
-	// touch does (left half +1, right half -1), at 40 degrees at rest and 20 at speed, the steering wheel easing to
-	// 60 degrees; the speed shows in mph; a hard hit scrapes and shows the damaged body.
+	// touch does (left half +1, right half -1; lifted: 0), at 40 degrees at rest and 20 at speed, the steering wheel
+	// easing to 60 degrees; the speed shows in mph; a hard hit scrapes and shows the damaged body, and the engine
+	// keeps the damaged body's lower torque after the contact ends.
 	[Fact]
 	public void PlayerCarDrivesSteersAndTakesDamage()
 	{
@@ -74,18 +75,26 @@ public class CarTests : GameTest
 		UnityHost.Frames(2);
 		Assert.Equal(-20f, c.frontLeftWheel.steerAngle);
 		Assert.Equal("22 MPH", c.mphText.text);
+		Input.touchList = new[] { new Touch(1200, 300, TouchPhase.Ended) };
+		UnityHost.Frame();
+		Input.touchList = new Touch[0];
+		UnityHost.Frame();
+		Assert.Equal(0f, c.frontLeftWheel.steerAngle);
 
 		Hit(c, 150);
 		Assert.True(c.damage1.activeSelf && !c.damage0.activeSelf && c.scrapeAudio.isPlaying);
 		UnityHost.Separate(c.gameObject, UnityHost.Create("wall"));
 		UnityHost.Frame();
 		Assert.False(c.scrapeAudio.isPlaying);
+		UnityHost.Frame();
+		Assert.Equal(1250f, c.frontLeftWheel.motorTorque);
 	}
 
 	// J37: a win rate of 37% (3 of 8) raises every damage level by 150: one hit past two levels steps straight to
 	// the second body, and past the last the car is wrecked, the fail sound plays and "wrecked" is counted once; when
-	// letting dad win the levels rise by 250 and no wreck is counted; a rebel car counts each hit over 17.5 and shows
-	// the next body at the 3rd, 5th, 7th and 9th, which wrecks it.
+	// letting dad win the levels rise by 250 and no wreck is counted; a rebel car drives at 60 in the follow-in zone
+	// until it leaves that zone (not another trigger), counts each hit over 17.5 and shows the next body at the 3rd,
+	// 5th, 7th and 9th, which wrecks it and stops its engine.
 	[Fact]
 	public void DamageLevelsWreckTheCarAndCountWrecks()
 	{
@@ -97,6 +106,7 @@ public class CarTests : GameTest
 		rebel.rebel = true;
 		foreach (CarControllerTest car in new[] { c, dad, rebel })
 			UnityHost.TriggerEnter(car.gameObject, Zone("startrace"));
+		UnityHost.Press("w");
 		UnityHost.Frame();
 		Assert.Equal(new[] { 250, 550, 350, 650 }, new[] { c.damagelevel1, c.damagelevel4, dad.damagelevel1, dad.damagelevel4 });
 		Hit(c, 200);
@@ -110,6 +120,17 @@ public class CarTests : GameTest
 		Assert.True(dad.damage4.activeSelf && dad.wrecked && !dad.failAudio.isPlaying);
 		Assert.Equal(1, PlayerPrefs.GetInt("wrecked"));
 
+		GameObject followIn = Zone("FollowIn"), gate = Zone("gate");
+		UnityHost.TriggerEnter(rebel.gameObject, followIn);
+		UnityHost.TriggerEnter(rebel.gameObject, gate);
+		UnityHost.Frame();
+		UnityHost.TriggerExit(rebel.gameObject, gate);
+		UnityHost.Frames(2);
+		Assert.Equal(600f, rebel.frontLeftWheel.motorTorque);
+		UnityHost.TriggerExit(rebel.gameObject, followIn);
+		UnityHost.Frames(2);
+		Assert.Equal(6000f, rebel.frontLeftWheel.motorTorque);
+
 		GameObject[] bodies = { rebel.damage0, rebel.damage1, rebel.damage2, rebel.damage3, rebel.damage4 };
 		for (int hits = 1; hits <= 9; hits++)
 		{
@@ -120,12 +141,13 @@ public class CarTests : GameTest
 		}
 		UnityHost.Frame();
 		Assert.True(rebel.wrecked && rebel.failAudio.isPlaying);
+		Assert.Equal(0f, rebel.frontLeftWheel.motorTorque);
 	}
 
 	// J37: in survival the clock starts once the car moves after 2 s; below 10 mph the trapped countdown shows its
 	// last 3 s and driving faster refills it; when it runs out the game is over, the game-over camera replaces the
-	// others, the score and a better best time are saved; leaving the play area ends the game at once, keeping a
-	// better stored best time.
+	// others, the score and a better best time are saved; leaving the play area (not another trigger) ends the game
+	// at once, keeping a better stored best time.
 	[Fact]
 	public void SurvivalClockEndsTheGameAndKeepsBestTimes()
 	{
@@ -141,11 +163,14 @@ public class CarTests : GameTest
 			car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 3);
 			UnityHost.TriggerEnter(car.gameObject, playArea);
 		}
+		GameObject gate = Zone("startrace");
+		UnityHost.TriggerEnter(c.gameObject, gate);
 		UnityHost.Run(3f);
 		Assert.Equal("3", c.totaltimetext.text);
 		Assert.Equal("1", c.survivedtext.text);
 		Assert.Equal("", c.trappedtext.text);
 		UnityHost.TriggerExit(quitter.gameObject, playArea);
+		UnityHost.TriggerExit(c.gameObject, gate);
 		UnityHost.Run(2.7f);
 		Assert.Equal("1", c.trappedtext.text);
 		c.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 6);
@@ -166,7 +191,7 @@ public class CarTests : GameTest
 	}
 
 	// J37: in a world final (wf 1) the night scene shows and the rolling start ends by itself after 13 s; "s" turns
-	// the front wheels backwards at 0.75, squealing above 20 mph, and held near standstill it reverses with ten times
+	// the front wheels backwards at 0.75, squealing above 20 mph, and held below 3 mph it reverses with ten times
 	// the drag until full throttle; a finished car gets no torque.
 	[Fact]
 	public void WorldFinalStartBrakingReverseAndFinish()
@@ -182,6 +207,9 @@ public class CarTests : GameTest
 		UnityHost.Run(0.2f);
 		Assert.Equal(-4500f, c.frontLeftWheel.motorTorque);
 		Assert.True(c.BrakeAudio.isPlaying && !c.reverse);
+		body.velocity = new Vector3(0, 0, 2);
+		UnityHost.Frames(2);
+		Assert.False(c.reverse);
 		body.velocity = new Vector3();
 		UnityHost.Frames(2);
 		Assert.True(c.reverse);
@@ -198,8 +226,9 @@ public class CarTests : GameTest
 	}
 
 	// J38: the survival car shows the stored best time, starts on originalpower past the start trigger, drives and
-	// steers by keys and its UI buttons (brake reverses the front wheels and, near standstill, raises the drag), loses
-	// power at each damage level, and past the last the game is over: the game-over camera and a better best time.
+	// steers by keys and its UI buttons (brake reverses the front wheels and, near standstill, raises the drag), hides
+	// the green flag above 50 mph, plays on through other triggers than the play area, loses power at each damage
+	// level, and past the last the game is over: the game-over camera and a better best time.
 	[Fact]
 	public void SurvivalCarDrivesUntilWreckedAndKeepsBestTime()
 	{
@@ -213,8 +242,9 @@ public class CarTests : GameTest
 		c.damagelevel4 = 400;
 		c.inplay = true;
 		c.gameoverC.enabled = false;
-		UnityHost.TriggerEnter(c.gameObject, Zone("startrace"));
+		GameObject start = Zone("startrace");
 		UnityHost.TriggerEnter(c.gameObject, Zone("inplay"));
+		UnityHost.TriggerEnter(c.gameObject, start);
 		UnityHost.Press("s");
 		UnityHost.Press("left");
 		UnityHost.Frames(3);
@@ -233,6 +263,11 @@ public class CarTests : GameTest
 		Assert.Equal(20f, c.frontLeftWheel.steerAngle);
 		Assert.Equal(0.01f, c.GetComponent<Rigidbody>().drag);
 		Assert.Equal("2", c.survivedtext.text);
+		UnityHost.TriggerExit(c.gameObject, start);
+		c.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 25);
+		UnityHost.Frames(2);
+		Assert.False(c.gameover);
+		Assert.False(c.greenflag.activeSelf);
 
 		Hit(c, 150);
 		UnityHost.Frame();
@@ -246,7 +281,7 @@ public class CarTests : GameTest
 	}
 
 	// J39: the touch-button car finds its four CheckInput buttons by name; gas drives the rear wheels, brake wins over
-	// gas (front -1000, rear reversed) and reverses near standstill with raised drag, right wins over left, and
+	// gas (front -1000, rear reversed) and reverses below 3 mph with raised drag, right wins over left, and
 	// release stops; the rolling start holds rollingpower until the start trigger, and a wall named Node-20 cuts the
 	// power back to it until the contact ends.
 	[Fact]
@@ -269,11 +304,15 @@ public class CarTests : GameTest
 		Assert.Equal(40f, c.frontLeftWheel.steerAngle);
 		Assert.True(!c.yellowflag.activeSelf && c.greensound.activeSelf);
 
+		body.velocity = new Vector3(0, 0, 2);
 		brake.ButtonPressed();
 		left.ButtonPressed();
 		UnityHost.Frames(2);
 		Assert.Equal(new[] { -1000f, -1000f, -6000f, -6000f }, new[] { c.frontLeftWheel.motorTorque, c.frontRightWheel.motorTorque, c.rearLeftWheel.motorTorque, c.rearRightWheel.motorTorque });
 		Assert.Equal(40f, c.frontRightWheel.steerAngle);
+		Assert.Equal(0.05f, body.drag);
+		body.velocity = new Vector3();
+		UnityHost.Frames(2);
 		Assert.Equal(0.5f, body.drag);
 		right.ButtonNotPressed();
 		UnityHost.Frames(2);

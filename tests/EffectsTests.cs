@@ -80,7 +80,8 @@ public class EffectsTests : GameTest
 		Assert.Equal(260f, cube.transform.localEulerAngles.y, 1);
 	}
 
-	// J36: dustscript fades the corner dust with the Velrotia car's sideways slide and the straight dust with its speed.
+	// J36: dustscript fades the corner dust with the Velrotia car's sideways slide and the straight dust with its speed
+	// in mph.
 	[Fact]
 	public void DustFadesWithCarSlideAndSpeed()
 	{
@@ -96,7 +97,7 @@ public class EffectsTests : GameTest
 		UnityHost.Frames(2);
 		Assert.Equal(0.6f, corner.GetComponent<Renderer>().material.color.a, 3);
 		Assert.Equal(0.2f, corner.slideSpeed, 3);
-		Assert.Equal(0.4f, straight.GetComponent<Renderer>().material.color.a, 2);
+		Assert.Equal(10 * 2.237f / 25, straight.GetComponent<Renderer>().material.color.a, 3);
 	}
 
 	static dustscript Dust(CarControllerVelrotia car, bool corner)
@@ -217,7 +218,8 @@ public class EffectsTests : GameTest
 		Assert.Equal(new[] { 1, 2, 0 }, mesh.GetTriangles(1));
 	}
 
-	// J43: touches that begin on GUIShoot4 fire bullets forward, three to a magazine, then the gun reloads and fires again.
+	// J43: touches that begin on GUIShoot4 fire bullets forward, three to a magazine, then the gun reloads and fires again,
+	// also on a frame that runs no physics step.
 	[Fact]
 	public void ShipFiresThreeThenReloads()
 	{
@@ -245,13 +247,15 @@ public class EffectsTests : GameTest
 		Assert.False(ship.nobullets.enabled);
 		Tap(50);
 		Assert.Equal(4, Bullets());
+		Tap(50, 0.01f);
+		Assert.Equal(5, Bullets());
 	}
 
-	// A touch begun at (x, x) for one frame, then 0.2 s for the gun to be ready again.
-	static void Tap(float x)
+	// A touch begun at (x, x) for one frame of dt seconds, then 0.2 s for the gun to be ready again.
+	static void Tap(float x, float dt = 0.02f)
 	{
 		Input.touchList = new[] { new Touch(x, x, TouchPhase.Began) };
-		UnityHost.Frame();
+		UnityHost.Frame(dt);
 		Input.touchList = new Touch[0];
 		UnityHost.Run(0.2f);
 	}
