@@ -389,6 +389,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 	IEnumerator finishRace(int currentCircuitId, bool winStatus, int grade)
 	{
 		if (winStatus == true) {
+			given = true;
 
 			if (letdadwin == true) {
 					dadtext.SetActive(true);
@@ -422,6 +423,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 				string streakKey = "streakKey";
 				PlayerPrefs.SetInt (streakKey, streakcount);
 				streak = false;
+				endofracetext.text = winnerRaceText [grade] + " " + streakcount;
 
 				yield return new WaitForSeconds (3f);
 				Application.LoadLevel (Random.Range(26, 29));
@@ -508,6 +510,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 				dadtext.SetActive(true);
 			}
 			yield return new WaitForSeconds (0.2f);
+			if (given == false)
 			yield return StartCoroutine (loadNextLevel ("Try Again.", 8));
 		}
 
@@ -541,7 +544,7 @@ public class CircuitIdProgressionNew : MonoBehaviour
 	void Update()
 	{
 		playerlap = player.GetComponent<LapCounter> ().lap;
-		if (bangers) {
+		if (bangers || rebels) {
 			leader = positionsobj.GetComponent<positionsVelroTia> ().first;
 		}
 
@@ -556,9 +559,10 @@ public class CircuitIdProgressionNew : MonoBehaviour
 			pause.SetActive (false);
 		}
 		if (showonce == true && distance <= 0f) {
+			showonce = false;
 			StartCoroutine (startRace(circuitid, grade));
 		}
-		if (playerlap >= totallaps) {
+		if (playerlap >= totallaps && given == false) {
 
 			StartCoroutine (finishRace (circuitid, leader, grade));
 
