@@ -459,6 +459,7 @@ public class CircuitIDRebels : MonoBehaviour {
     {
 		if (winStatus == true && wf < 5)
         {
+			given = true;
 			if(wf < 5)
 			{
 				
@@ -468,6 +469,9 @@ public class CircuitIDRebels : MonoBehaviour {
 	            	winAudio.Play();
 	                raceswon++;
 	                rw = false;
+	                if(letdadwin == false)
+	                	PlayerPrefs.SetInt("rw", raceswon);
+	                PlayerPrefs.Save();
 	            }
 				if (rw == true && wf == 1)
 	            {
@@ -512,6 +516,7 @@ public class CircuitIDRebels : MonoBehaviour {
 
             yield return new WaitForSeconds(0.2f);
             
+            if(given == false)
             yield return StartCoroutine(loadNextLevel("Try Again.", 8));
      	}
 	}
@@ -521,6 +526,7 @@ public class CircuitIDRebels : MonoBehaviour {
 	
 	IEnumerator finishRacenew()
     {
+		given = true;
 		
 		if(raceskipped == true)
 		{
@@ -578,7 +584,7 @@ public class CircuitIDRebels : MonoBehaviour {
 	void Update () {
 		
 		playerlap = player.GetComponent<LapCounter>().lap;
-		if(rebels == true)
+		if(rebels == true || bangers == true)
 		leader = positionsobj.GetComponent<positionsVelroTia>().first;
 		if(rebels == true && points == true)
 		position = positionsobj.GetComponent<positionsVelroTia>().positioncheck;
@@ -588,12 +594,13 @@ public class CircuitIDRebels : MonoBehaviour {
 		pause.SetActive(false);
         
         if(showonce == true && distance <= 0) {
+            showonce = false;
             StartCoroutine(startRace(circuitid, grade));
         }
-        if(playerlap >= totallaps && wf < 5) {
+        if(playerlap >= totallaps && wf < 5 && given == false) {
             StartCoroutine(finishRace(circuitid, leader, grade));
         }
-        if(playerlap >= totallaps && wf == 5) {
+        if(playerlap >= totallaps && wf == 5 && given == false) {
             StartCoroutine (finishRacenew());
         }
 
