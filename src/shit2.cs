@@ -51,10 +51,15 @@ public class shit2 : MonoBehaviour
     /// </summary>
     public bool leader;
     /// <summary>
-    /// Starts true and is set false only at the end of a start coroutine, after its five-second
-    /// wait. This stops Update from matching the start conditions again from then on.
+    /// Starts true and is set false by Update as it starts a start coroutine (and again at the
+    /// coroutine's end). This stops Update from matching the start conditions again from then on.
     /// </summary>
     public bool showonce = true;
+    /// <summary>
+    /// Set by Update in the frame that distance 102 starts a finish coroutine, so that no later
+    /// frame starts another.
+    /// </summary>
+    public bool given;
     /// <summary>
     /// Extra wait before each scene load. Start sets it to zero, so this wait adds no set delay.
     /// </summary>
@@ -110,7 +115,7 @@ public class shit2 : MonoBehaviour
     IEnumerator racestartTWC()
     {
         // Start message for circuit 999. Like every start coroutine, it leaves the text up for
-        // five seconds, then clears it and ends the start phase by clearing showonce.
+        // five seconds, then clears it and showonce.
         endofracetext.text = "Win the race and be the first to post on Facebook";
         yield return new WaitForSeconds(5);
         endofracetext.text = string.Empty;
@@ -553,57 +558,71 @@ public class shit2 : MonoBehaviour
        
     }
     /// <summary>
-    /// Every condition is checked each frame with no else between them. circuitid picks the race,
+    /// Every condition is checked each frame with no else between them, until a finish has
+    /// started. circuitid picks the race,
     /// and leader keeps each winner and loser pair apart.
     /// </summary>
     void Update()
     {
+        if (given)
+            return;
         // Example: circuitid 3, leader false, showonce true and distance 0 start racestart3, which
         // saves level 3 and clears its text five seconds later.
         if (circuitid == 1 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart1());
         }
         if (circuitid == 2 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart2());
         }
 
         if (circuitid == 3 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart3());
         }
         if (circuitid == 4 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart4());
         }
         if (circuitid == 5 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart5());
         }
         if (circuitid == 6 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart6());
         }
         if (circuitid == 7 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart7());
         }
         if (circuitid == 8 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart8());
         }
         if (circuitid == 9 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart9());
         }
         if (circuitid == 10 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart10());
         }
         // Circuit 323 shows its start message whether or not leader is set.
         if (circuitid == 323 && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestart323());
         }
         // At distance 102, circuit 323 always takes winnertrack323, whatever the value of leader.
@@ -613,6 +632,7 @@ public class shit2 : MonoBehaviour
         }
         if (circuitid == 999 && !leader && showonce == true && distance <= 0)
         {
+            showonce = false;
             StartCoroutine(racestartTWC());
         }
         // For circuit 999, leader alone decides between the winner text with a return to the menu
@@ -722,5 +742,6 @@ public class shit2 : MonoBehaviour
             StartCoroutine(loosertrack10());
         }
         
+        given = distance == 102;
     }
 }
