@@ -900,14 +900,14 @@ public class AddsUpCompletitions : MonoBehaviour {
 			car3.SetActive (false);
 		}
 		if (wholegame) {
-			flash += Time.deltaTime;
-			if (flash > 0.5f) {
+			flashwg += Time.deltaTime;
+			if (flashwg > 0.5f) {
 				gamecompleteobj.SetActive (true);
 			} else {
 				gamecompleteobj.SetActive (false);
 			}
-			if (flash > 3) {
-				flash = 0;
+			if (flashwg > 3) {
+				flashwg = 0;
 			}
 		}
 		}

@@ -369,14 +369,14 @@ public class CircuitIdProgressionbeatdad : MonoBehaviour {
 		
 		
 		
-		// Not leading when the last lap is reached counts as a loss.
-		if (circuitid == 1 && leader == false && playerlap >= totallaps) {
+		// Not leading when the last lap is reached counts as a loss, unless a win was given first.
+		if (circuitid == 1 && leader == false && playerlap >= totallaps && given == false) {
 	
 	
 	StartCoroutine (looser ());
 		} 
 		
-		if (circuitid == 999 && leader == false && playerlap >= totallaps) {
+		if (circuitid == 999 && leader == false && playerlap >= totallaps && given == false) {
 	
 	
 	StartCoroutine (looser ());
