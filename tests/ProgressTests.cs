@@ -208,6 +208,22 @@ public class ProgressTests : GameTest
 		Assert.Equal(6, PlayerPrefs.GetInt("level"));
 	}
 
+	// J16: a win on rung 5 counts one European title even when the frame rate drops while the result is shown.
+	[Fact]
+	public void CareerLadderCountsATitleOnce()
+	{
+		PlayerPrefs.SetInt("European", 2);
+		Ladder(5);
+		UnityHost.Run(6f);
+		shit2 ladder = Find<shit2>("ladder");
+		ladder.leader = true;
+		ladder.distance = 102;
+		UnityHost.Run(1f);
+		UnityHost.Run(7.5f, 0.1f);
+		Assert.Equal(new[] { "eurotoprace" }, UnityHost.Loads);
+		Assert.Equal(3, PlayerPrefs.GetInt("European"));
+	}
+
 	// J17: each press of the track button shows the next track alone and puts the car back at the restart point; after
 	// track 10 it comes round to track 1.
 	[Fact]

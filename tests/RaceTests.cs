@@ -272,6 +272,37 @@ public class RaceTests : GameTest
 		Assert.Contains(UnityHost.Loads.Last(), new[] { "26", "27", "28" });
 	}
 
+	// J23: a win is the race's one result: in the world final the menu follows 8 s later with no "Try Again." shown
+	// from the frames before the lead was known.
+	[Fact]
+	public void BangerCareerWinIsTheOnlyResult()
+	{
+		SetInts("wf", 1);
+		Track(() => NewCareer<CircuitIdProgressionNew>(1));
+		CircuitIdProgressionNew career = Find<CircuitIdProgressionNew>();
+		UnityHost.Run(11f);
+		Finish(career.player);
+		for (int i = 0; i < 390; i++)
+		{
+			UnityHost.Frame();
+			Assert.NotEqual("Try Again.", career.endofracetext.text);
+		}
+		UnityHost.Run(0.3f);
+		Assert.Equal(new[] { "track", "BangersUnlimited2MainMenu" }, UnityHost.Loads);
+	}
+
+	// J23: in rebels mode the lead is followed too, so a win while first raises the track's grade.
+	[Fact]
+	public void BangerCareerRebelsModeWin()
+	{
+		Track(() => NewCareer<CircuitIdProgressionNew>(1, "rebels"));
+		CircuitIdProgressionNew career = Find<CircuitIdProgressionNew>();
+		UnityHost.Run(11f);
+		Finish(career.player);
+		Assert.Equal("Congratulations You're Up To Yellow.", career.endofracetext.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("ManchesterBanger"));
+	}
+
 	// J24: a race of the rebel 10-race series (wf 5) draws its grade, counts the race, and at the end shows the race
 	// number, the player's place and the position total, saves the total and loads one of indexes 30-32 6 s later.
 	[Fact]
@@ -318,6 +349,41 @@ public class RaceTests : GameTest
 		Assert.StartsWith("rebel", UnityHost.Loads[1]);
 		Assert.Equal("RebelMainMenu", UnityHost.SceneName);
 		Assert.Equal(1, PlayerPrefs.GetInt("complete"));
+	}
+
+	// J24: a win in the rebel career (wf 0) is saved in "rw" and is the race's one result: no "Try Again." from the
+	// frames before the lead was known, one reload.
+	[Fact]
+	public void RebelCareerWinIsSavedAndTheOnlyResult()
+	{
+		SetInts("rw", 2, "rs", 4);
+		Track(() => NewCareer<CircuitIDRebels>(901, "rebels"));
+		CircuitIDRebels career = Find<CircuitIDRebels>();
+		UnityHost.Run(11f);
+		Finish(career.player);
+		Assert.Equal(3, PlayerPrefs.GetInt("rw"));
+		for (int i = 0; i < 390; i++)
+		{
+			UnityHost.Frame();
+			Assert.Equal("Congratulations You're Up To Yellow.", career.endofracetext.text);
+		}
+		UnityHost.Run(0.3f);
+		Assert.Equal(new[] { "track", "track" }, UnityHost.Loads);
+		Assert.Equal(1, PlayerPrefs.GetInt("SkegRebel"));
+	}
+
+	// J24: a series race that ends as the frame rate drops still loads the next race (index 30-32), once.
+	[Fact]
+	public void RebelSeriesRaceLoadsNextRaceOnce()
+	{
+		SetInts("wf", 5, "rebelraces", 3);
+		Track(() => NewCareer<CircuitIDRebels>(901, "rebels"));
+		CircuitIDRebels career = Find<CircuitIDRebels>();
+		UnityHost.Run(11f);
+		Finish(career.player);
+		UnityHost.Run(6f, 0.05f);
+		Assert.Equal(2, UnityHost.Loads.Count);
+		Assert.Contains(UnityHost.Loads.Last(), new[] { "30", "31", "32" });
 	}
 
 	// J25: a lap counts only after the three sectors and then the line: the HUD shows "lap / total", the countdown
