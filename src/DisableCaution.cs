@@ -1,5 +1,5 @@
 /*
- * Every frame starts a coroutine that waits sec seconds, plays the green sound, then deactivates
+ * Update runs one coroutine at a time: it waits sec seconds, plays the green sound, then deactivates
  * objectToActivate2 three seconds later.
  */
 using UnityEngine;
@@ -14,10 +14,15 @@ public class DisableCaution : MonoBehaviour {
 		
 		public float sec = 14.0f;
 		
+		bool started;
 		
 		void Update()
 	{			
-		StartCoroutine(LateCall());
+		if (!started)
+		{
+			started = true;
+			StartCoroutine(LateCall());
+		}
 	}
 		
 		
@@ -31,6 +36,7 @@ public class DisableCaution : MonoBehaviour {
 		yield return new WaitForSeconds(3f);
 		
 		objectToActivate2.SetActive(false);
+		started = false;
 	}
 
 }

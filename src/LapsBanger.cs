@@ -110,6 +110,7 @@ void Start ()
 		{
 			car1sector1 = false; 
 			car1sector2 = false; 
+			car1finishline = false; 
 		}
 
 		if (other.gameObject.tag == "car2")
@@ -126,6 +127,7 @@ void Start ()
 		{
 			car2sector1 = false; 
 			car2sector2 = false; 
+			car2finishline = false; 
 		}
 
 		if (other.gameObject.tag == "car3")
@@ -142,6 +144,7 @@ void Start ()
 		{
 			car3sector1 = false; 
 			car3sector2 = false; 
+			car3finishline = false; 
 		}
 
 		if (other.gameObject.tag == "car4")
@@ -158,6 +161,7 @@ void Start ()
 		{
 			car4sector1 = false; 
 			car4sector2 = false; 
+			car4finishline = false; 
 		}
 	
 		if (other.gameObject.tag == "player1")
@@ -174,6 +178,7 @@ void Start ()
 		{
 			car5sector1 = false; 
 			car5sector2 = false; 
+			car5finishline = false; 
 		}
 
 		if (other.gameObject.tag == "player2")
@@ -190,6 +195,7 @@ void Start ()
 		{
 			car6sector1 = false; 
 			car6sector2 = false; 
+			car6finishline = false; 
 		}
 	
 		if (other.gameObject.tag == "car7")
@@ -206,6 +212,7 @@ void Start ()
 		{
 			car7sector1 = false; 
 			car7sector2 = false; 
+			car7finishline = false; 
 		}
 
 		if (other.gameObject.tag == "car8")
@@ -222,6 +229,7 @@ void Start ()
 		{
 			car8sector1 = false; 
 			car8sector2 = false; 
+			car8finishline = false; 
 		}
 
 		if (other.gameObject.tag == "car9")
@@ -238,6 +246,7 @@ void Start ()
 		{
 			car9sector1 = false; 
 			car9sector2 = false; 
+			car9finishline = false; 
 		}
 
 		if (other.gameObject.tag == "car10")
@@ -254,6 +263,41 @@ void Start ()
 		{
 			car10sector1 = false; 
 			car10sector2 = false; 
+			car10finishline = false; 
+		}
+
+		if (other.gameObject.tag == "car11")
+		{
+			if (car11sector1 == true && car11sector2 ==true)
+			{
+				car11finishline = true; 
+				car11lap = car11lap + 1;
+			}
+			
+		}
+
+		if (car11finishline == true)
+		{
+			car11sector1 = false; 
+			car11sector2 = false; 
+			car11finishline = false; 
+		}
+
+		if (other.gameObject.tag == "car12")
+		{
+			if (car12sector1 == true && car12sector2 ==true)
+			{
+				car12finishline = true; 
+				car12lap = car12lap + 1;
+			}
+			
+		}
+
+		if (car12finishline == true)
+		{
+			car12sector1 = false; 
+			car12sector2 = false; 
+			car12finishline = false; 
 		}
 
 	}

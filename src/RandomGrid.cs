@@ -207,7 +207,7 @@ public class RandomGrid : MonoBehaviour {
 		// re-drawn.
 		if(random2 == random1)
 		{
-			random2 = Random.Range(1,5);
+			random2 = Random.Range(1,6);
 		}else{
 			random2 = random2;
 		}

@@ -65,6 +65,11 @@ public class releasecars : MonoBehaviour
         {
             release = 5;
         }
+        // Set before the release check, so a survive car is held for 5 seconds from the first frame.
+        if (survive)
+        {
+            release = 5;
+        }
         if (nz)
         {
             release = random;
@@ -111,11 +116,6 @@ public class releasecars : MonoBehaviour
         if (Time.timeSinceLevelLoad >= release + 1)
         {
             GetComponent<releasecars>().enabled = false;
-        }
-        // Set after the release check, so a survive car uses 5 seconds from the next frame on.
-        if (survive)
-        {
-            release = 5;
         }
     }
 }

@@ -37,6 +37,7 @@ public class timer : MonoBehaviour {
   public bool timertt = false;
 
   public int totalTimett;
+  private float totalTimettSeconds;
 
   public bool f1s = false;
   public bool nz = false;
@@ -147,7 +148,8 @@ public class timer : MonoBehaviour {
 
     if (timertt == true)
     {
-      totalTimett += Mathf.FloorToInt(Time.deltaTime * 1000);
+      totalTimettSeconds += Time.deltaTime;
+      totalTimett = Mathf.FloorToInt(totalTimettSeconds * 1000);
 
       int minutes = (totalTimett / 1000 / 60) % 60;
       int seconds = (totalTimett / 1000) % 60;

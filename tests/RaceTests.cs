@@ -349,7 +349,8 @@ public class RaceTests : GameTest
 
 	// J26: Sector1 and Sector2 mark a car's sectors on the line's Laps, which counts the car's lap at the line and
 	// clears them, and counts each car that enters the line into player1pos; LapsBanger counts from the sectors it
-	// holds and marks the player's car at its line.
+	// holds and marks the player's car at its line, counts a car's next lap though another car sat in its line
+	// between, and counts cars 11 and 12.
 	[Fact]
 	public void SectorLapsCountAtTheLine()
 	{
@@ -376,6 +377,18 @@ public class RaceTests : GameTest
 		Cross(player, "bangerline");
 		Assert.Equal(1, banger.car8lap);
 		Assert.True(banger.car5);
+		banger.car8sector1 = banger.car8sector2 = true;
+		Cross(player, "bangerline");
+		Cross(car, "bangerline");
+		Assert.Equal(2, banger.car8lap);
+		banger.car11sector1 = banger.car11sector2 = banger.car12sector1 = banger.car12sector2 = true;
+		foreach (string tag in new[] { "car11", "car12" })
+		{
+			car = UnityHost.Create(tag, null, tag);
+			UnityHost.Add<Collider>(car);
+			Cross(car, "bangerline");
+		}
+		Assert.Equal(new[] { 1, 1 }, new[] { banger.car11lap, banger.car12lap });
 	}
 
 	// J27: at the line the player's place counts every car with at least its laps (one level on laps crossed first,
@@ -462,6 +475,17 @@ public class RaceTests : GameTest
 		Assert.Equal(total, clock.totaltime.text);
 	}
 
+	// J28: timer's total clock keeps real time when each frame lasts a fractional number of milliseconds.
+	[Fact]
+	public void TimerTotalKeepsRealTime()
+	{
+		positionsVelroTia pos = Race(2);
+		UnityHost.Make<UnityEngine.UI.Text>("TT", UnityHost.Create("HUD", UnityHost.Create("Demo_UI").transform).transform);
+		timer clock = UnityHost.Fill(UnityHost.Add<timer>(pos.player));
+		UnityHost.Run(10f, 1f / 64);
+		Assert.Equal("0:10.00", clock.totaltime.text);
+	}
+
 	// J29: with a fixed seed the sixteen cars of race 1 are placed, by the end of the placing frames, on sixteen
 	// distinct slots, each group on its own five (the last group six).
 	[Fact]
@@ -482,7 +506,8 @@ public class RaceTests : GameTest
 	}
 
 	// J30: an AI banger is held with its driver off until its release time, then driven and free to move, and a
-	// second later releasecars turns itself off; at the championship grades every banger goes at 5 s.
+	// second later releasecars turns itself off; at the championship grades every banger goes at 5 s; a survive car
+	// is held from its first frame until 5 s.
 	[Fact]
 	public void ReleaseCarsHoldsThenLetsGo()
 	{
@@ -508,6 +533,21 @@ public class RaceTests : GameTest
 			Assert.False(banger.GetComponent<releasecars>().enabled);
 			Assert.True(banger.enabled);
 		}
+		Track(() =>
+		{
+			GameObject survivor = UnityHost.Create("survivor", null, "Player");
+			UnityHost.Add<Rigidbody>(survivor).constraints = RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+			releasecars survive = UnityHost.Add<releasecars>(survivor);
+			survive.bangers = false;
+			survive.survive = true;
+		});
+		Rigidbody held = GameObject.Find("survivor").GetComponent<Rigidbody>();
+		UnityHost.Frame();
+		Assert.NotEqual(0, (int)held.constraints);
+		UnityHost.Run(4.9f);
+		Assert.NotEqual(0, (int)held.constraints);
+		UnityHost.Run(0.2f);
+		Assert.Equal(0, (int)held.constraints);
 	}
 
 	// J31: the graded start counts down 5 to 1 in green with the bleep, then sends each grade in its colour and
@@ -539,8 +579,9 @@ public class RaceTests : GameTest
 		Assert.False(graded.bleep.activeSelf);
 	}
 
-	// J32: DisableCaution plays the green sound after sec and hides the caution 3 s later; EnableOnLap1CS shows its
-	// object after sec; Deactivate hides its object after secs; SelfDestruct removes its object after its time.
+	// J32: DisableCaution plays the green sound after sec (once: stopped, it is not started again the next frame)
+	// and hides the caution 3 s later; EnableOnLap1CS shows its object after sec; Deactivate hides its object after
+	// secs; SelfDestruct removes its object after its time.
 	[Fact]
 	public void TimedSwitches()
 	{
@@ -560,6 +601,9 @@ public class RaceTests : GameTest
 		UnityHost.Run(0.2f);
 		Assert.True(lap1.objectToActivate2.activeSelf && caution.green.isPlaying);
 		Assert.True(caution.objectToActivate2.activeSelf);
+		caution.green.Stop();
+		UnityHost.Frame();
+		Assert.False(caution.green.isPlaying);
 		UnityHost.Run(3f);
 		Assert.False(caution.objectToActivate2.activeSelf);
 	}
