@@ -1,5 +1,5 @@
 /*
- * Update runs one coroutine at a time: it waits sec seconds, plays the green sound, then deactivates
+ * Update starts one coroutine: it waits sec seconds, plays the green sound, then deactivates
  * objectToActivate2 three seconds later.
  */
 using UnityEngine;
@@ -36,7 +36,6 @@ public class DisableCaution : MonoBehaviour {
 		yield return new WaitForSeconds(3f);
 		
 		objectToActivate2.SetActive(false);
-		started = false;
 	}
 
 }
