@@ -126,7 +126,7 @@ public class AiCarTests : GameTest
 	// J41: FixedUpdate keeps speed in mph as Update does, so however frames and physics steps interleave a driver in a
 	// Brake zone at 14.5 m/s (32 mph: over its corner speed 30, under it in m/s) brakes its driven wheels on every
 	// frame (not Banger, whose brake zones are overridden), and Demolition steering hard at 25 m/s (56 mph: over 50)
-	// brakes its rear wheels on every frame.
+	// brakes its rear wheels on every frame; BangerLessParameters' label shows that speed, not the throttle.
 	[Fact]
 	public void BrakingHoldsAtMphSpeedsWhateverTheFrameTiming()
 	{
@@ -144,6 +144,8 @@ public class AiCarTests : GameTest
 			foreach (Component c in cars)
 				Assert.True(Driven(c, !(c is AiCarControllerDemolition)) < 0, c.name + " at " + dt);
 		}
+		Component lessParameters = cars.Find(c => c is AiCarControllerBangerLessParameters);
+		Assert.Equal("32 MPH", ((UnityEngine.UI.Text)F(lessParameters, "mphText")).text);
 	}
 
 	// J41: Fone2 and Fone2shale lift off, no torque, for a sharp turn (target over 0.8 to the side) either way.
