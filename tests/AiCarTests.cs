@@ -1,4 +1,4 @@
-// AI drivers (J41): every AiCarController* built as the editor holds it and driven through the frame loop with
+// AI drivers: every AiCarController* built as the editor holds it and driven through the frame loop with
 // velocities, triggers and collisions from the host.
 using System;
 using System.Collections.Generic;
@@ -73,7 +73,7 @@ public class AiCarTests : GameTest
 		return W(c, Array.IndexOf(FrontDriven, c.GetType()) >= 0 == driven ? "frontLeft" : "rearLeft").motorTorque;
 	}
 
-	// J41: every AI driver steers toward a target to its right, then to its left, and drives its driven wheels.
+	// Every AI driver steers toward a target to its right, then to its left, and drives its driven wheels.
 	[Fact]
 	public void EveryAiDriverSteersTowardSideTargetAndDrives()
 	{
@@ -92,7 +92,7 @@ public class AiCarTests : GameTest
 			Assert.True(W(c, "frontLeft").steerAngle < 0, c.name);
 	}
 
-	// J41: in a Brake zone a driver above its corner speed turns its driven wheels backwards and one below it drives
+	// In a Brake zone a driver above its corner speed turns its driven wheels backwards and one below it drives
 	// on (AiCarControllerBanger's brake zones are overridden, Demolition has none); in a caution zone the drag goes
 	// to 0.6, while G40 and the legend drivers retire there.
 	[Fact]
@@ -123,7 +123,7 @@ public class AiCarTests : GameTest
 		}
 	}
 
-	// J41: FixedUpdate keeps speed in mph as Update does, so however frames and physics steps interleave a driver in a
+	// FixedUpdate keeps speed in mph as Update does, so however frames and physics steps interleave a driver in a
 	// Brake zone at 14.5 m/s (32 mph: over its corner speed 30, under it in m/s) brakes its driven wheels on every
 	// frame (not Banger, whose brake zones are overridden), and Demolition steering hard at 25 m/s (56 mph: over 50)
 	// brakes its rear wheels on every frame; BangerLessParameters' label shows that speed, not the throttle.
@@ -148,7 +148,7 @@ public class AiCarTests : GameTest
 		Assert.Equal("32 MPH", ((UnityEngine.UI.Text)F(lessParameters, "mphText")).text);
 	}
 
-	// J41: Fone2 and Fone2shale lift off, no torque, for a sharp turn (target over 0.8 to the side) either way.
+	// Fone2 and Fone2shale lift off, no torque, for a sharp turn (target over 0.8 to the side) either way.
 	[Fact]
 	public void FoneDriversLiftOffForSharpTurnsEitherWay()
 	{
@@ -163,7 +163,7 @@ public class AiCarTests : GameTest
 			Assert.True(Driven(c, true) == 0, c.name);
 	}
 
-	// J41: with damage on, Bangertest and Demolition lose power at each damage level (125, 100, 75) and retire past
+	// With damage on, Bangertest and Demolition lose power at each damage level (125, 100, 75) and retire past
 	// the last; Rebeltarmac counts hits over 17.5 with a bang and retires past maxcrash; Banger2 retires past 550,
 	// switching off its tracker and stalled-car turn, steering -0.25, drag 0.6 and no torque.
 	[Fact]
@@ -208,7 +208,7 @@ public class AiCarTests : GameTest
 		Assert.Equal(0, Driven(banger, true));
 	}
 
-	// J41: a car stuck below speed 3 backs out at full lock (Fone3shale straight) with its tracker off, Demolition
+	// A car stuck below speed 3 backs out at full lock (Fone3shale straight) with its tracker off, Demolition
 	// after 9 s, Bangertest, Rebeltarmac and Fone3shale after 20 s; once free each navigates and drives again.
 	[Fact]
 	public void StuckAiCarsReverseOutThenDriveOn()
@@ -240,7 +240,7 @@ public class AiCarTests : GameTest
 		}
 	}
 
-	// J41: a stuck car backs out once per stuck spell: no copy of its reverse starts while one runs, so its stuck timer
+	// A stuck car backs out once per stuck spell: no copy of its reverse starts while one runs, so its stuck timer
 	// starts afresh when that reverse ends, 0.75 s on (Fone3shale, straight: at -1, 3.8 s on, after 2.75 s back and
 	// 0.55 s forward), and it navigates again with its tracker, corner speed 30 and drag (Fone3shale's not left at a
 	// stopped car's 0 and 0.6).

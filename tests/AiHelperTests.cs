@@ -1,4 +1,4 @@
-// AI helpers (J42): the waypoint tracker, the stalled-car turn and reset, lane changes, following, the speed limit,
+// AI helpers: the waypoint tracker, the stalled-car turn and reset, lane changes, following, the speed limit,
 // the stabilizer and the engine sound, run through the frame loop with velocities and triggers from the host.
 using System;
 using UnityEngine;
@@ -18,7 +18,7 @@ public class AiHelperTests : GameTest
 		return t;
 	}
 
-	// J42: the tracker leads the AI car round the circuit: its target moves on as the car reaches each waypoint,
+	// The tracker leads the AI car round the circuit: its target moves on as the car reaches each waypoint,
 	// wrapping after the last, and the car steers right into each corner; once stalled the car is turned toward the
 	// target at 2.25 rad/s and, 3 s on, put back on the nearest safe point, once: creeping off it, it is let go.
 	[Fact]
@@ -73,7 +73,7 @@ public class AiHelperTests : GameTest
 		Assert.True(go.transform.position.z > 20.3f, "put back again at " + go.transform.position);
 	}
 
-	// J42: RespawnaidragforceRC leaves a car moving faster than resetspeed alone and turns a slow one toward its
+	// RespawnaidragforceRC leaves a car moving faster than resetspeed alone and turns a slow one toward its
 	// tracker's target at 2.25 rad/s.
 	[Fact]
 	public void RcCarTurnsTowardTargetOnlyWhenSlow()
@@ -93,7 +93,7 @@ public class AiHelperTests : GameTest
 		Near((track.target.position - go.transform.position).normalized, go.transform.forward);
 	}
 
-	// J42 (gap 5): AudioController sets the engine sound's pitch from the car's speed, km/h over 30.
+	// AudioController sets the engine sound's pitch from the car's speed, km/h over 30.
 	[Fact]
 	public void EnginePitchFollowsSpeed()
 	{
@@ -105,7 +105,7 @@ public class AiHelperTests : GameTest
 		Assert.Equal(3f, engine.pitch, 3);
 	}
 
-	// J42: changelanes moves the lane waypoint to green when Player1 touches it and to red when Player2 does.
+	// changelanes moves the lane waypoint to green when Player1 touches it and to red when Player2 does.
 	[Fact]
 	public void ChangeLanesMovesWaypoint()
 	{
@@ -121,7 +121,7 @@ public class AiHelperTests : GameTest
 		Near(lanes.red.position, lanes.waypoint.position);
 	}
 
-	// J42: AIfollow turns toward the player by f_RotSpeed x deltaTime of the way each frame and stays where it is.
+	// AIfollow turns toward the player by f_RotSpeed x deltaTime of the way each frame and stays where it is.
 	[Fact]
 	public void AiFollowTurnsToPlayer()
 	{
@@ -135,7 +135,7 @@ public class AiHelperTests : GameTest
 		Near(new Vector3(0, 0, 0), ai.transform.position);
 	}
 
-	// J42: MaxSpeedLimit raises drag along the squared-speed ramp past dragStartVelocity, caps the speed at
+	// MaxSpeedLimit raises drag along the squared-speed ramp past dragStartVelocity, caps the speed at
 	// maxVelocity and gives the original drag back below the start.
 	[Fact]
 	public void SpeedLimitRaisesDragAndCapsSpeed()
@@ -155,7 +155,7 @@ public class AiHelperTests : GameTest
 		Assert.Equal(0.1f, body.drag);
 	}
 
-	// J42: Stabilizer pushes a rolled body back upright with torque predicted-up x world up times speed squared.
+	// Stabilizer pushes a rolled body back upright with torque predicted-up x world up times speed squared.
 	[Fact]
 	public void StabilizerRightsRolledBody()
 	{

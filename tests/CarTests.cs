@@ -1,4 +1,4 @@
-// Player and button cars (J37-J40): each car built as the editor holds it and driven through the frame loop with
+// Player and button cars: each car built as the editor holds it and driven through the frame loop with
 // keys, touches, UI buttons, wheel rpm, velocities, triggers and collisions from the host.
 using UnityEngine;
 using Xunit;
@@ -36,7 +36,7 @@ public class CarTests : GameTest
 		UnityHost.Frame();
 	}
 
-	// J37: the player car rolls to the start on rollingpower behind the yellow flag, then gets originalpower and the
+	// The player car rolls to the start on rollingpower behind the yellow flag, then gets originalpower and the
 	// green flag sound; "w" drives the front wheels, the arrow keys steer (down: right +1, left -1; up: 0) as a
 	// touch does (left half +1, right half -1; lifted: 0), at 40 degrees at rest and 20 at speed, the steering wheel
 	// easing to 60 degrees; the speed shows in mph; a hard hit scrapes and shows the damaged body, and the engine
@@ -90,7 +90,7 @@ public class CarTests : GameTest
 		Assert.Equal(1250f, c.frontLeftWheel.motorTorque);
 	}
 
-	// J37: a win rate of 37% (3 of 8) raises every damage level by 150: one hit past two levels steps straight to
+	// A win rate of 37% (3 of 8) raises every damage level by 150: one hit past two levels steps straight to
 	// the second body, and past the last the car is wrecked, the fail sound plays and "wrecked" is counted once; when
 	// letting dad win the levels rise by 250 and no wreck is counted; a rebel car drives at 60 in the follow-in zone
 	// until it leaves that zone (not another trigger), counts each hit over 17.5 and shows the next body at the 3rd,
@@ -144,7 +144,7 @@ public class CarTests : GameTest
 		Assert.Equal(0f, rebel.frontLeftWheel.motorTorque);
 	}
 
-	// J37: in survival the clock starts once the car moves after 2 s; below 10 mph the trapped countdown shows its
+	// In survival the clock starts once the car moves after 2 s; below 10 mph the trapped countdown shows its
 	// last 3 s and driving faster refills it; when it runs out the game is over, the game-over camera replaces the
 	// others, the score and a better best time are saved; leaving the play area (not another trigger) ends the game
 	// at once, keeping a better stored best time.
@@ -190,7 +190,7 @@ public class CarTests : GameTest
 		Assert.Equal(100, PlayerPrefs.GetFloat("besttimest"));
 	}
 
-	// J37: in a world final (wf 1) the night scene shows and the rolling start ends by itself after 13 s; "s" turns
+	// In a world final (wf 1) the night scene shows and the rolling start ends by itself after 13 s; "s" turns
 	// the front wheels backwards at 0.75, squealing above 20 mph, and held below 3 mph it reverses with ten times
 	// the drag until full throttle; a finished car gets no torque.
 	[Fact]
@@ -225,7 +225,7 @@ public class CarTests : GameTest
 		Assert.Equal(0f, c.frontLeftWheel.motorTorque);
 	}
 
-	// J38: the survival car shows the stored best time, starts on originalpower past the start trigger, drives and
+	// The survival car shows the stored best time, starts on originalpower past the start trigger, drives and
 	// steers by keys and its UI buttons (brake reverses the front wheels and, near standstill, raises the drag), hides
 	// the green flag above 50 mph, plays on through other triggers than the play area, loses power at each damage
 	// level, and past the last the game is over: the game-over camera and a better best time.
@@ -280,7 +280,7 @@ public class CarTests : GameTest
 		Assert.Equal(c.survived, PlayerPrefs.GetFloat("besttime"));
 	}
 
-	// J39: the touch-button car finds its four CheckInput buttons by name; gas drives the rear wheels, brake wins over
+	// The touch-button car finds its four CheckInput buttons by name; gas drives the rear wheels, brake wins over
 	// gas (front -1000, rear reversed) and reverses below 3 mph with raised drag, right wins over left, and
 	// release stops; the rolling start holds rollingpower until the start trigger, and a wall named Node-20 cuts the
 	// power back to it until the contact ends.
@@ -335,7 +335,7 @@ public class CarTests : GameTest
 		Assert.Equal(6000f, c.rearLeftWheel.motorTorque);
 	}
 
-	// J40: inputbutton's buttons steer CarControllerBasic by turnRadius (showing the box) and set its gas; the rear
+	// inputbutton's buttons steer CarControllerBasic by turnRadius (showing the box) and set its gas; the rear
 	// wheels get the torque ramped by the rear wheel's rpm (up from a tenth below idealRPM, down to none at maxRPM),
 	// the speed text and engine pitch follow the wheel; AICarController steers by inputsteer and brakes, reverses and
 	// drives forward again by its buttons; CarSteer steers by steerinput; restart reloads the scene.

@@ -1,4 +1,4 @@
-// Cameras, effects and shooting (J34-J36, J43), run through the frame loop with the host's triggers, collisions and touches.
+// Cameras, effects and shooting, run through the frame loop with the host's triggers, collisions and touches.
 using UnityEngine;
 using Xunit;
 
@@ -16,7 +16,7 @@ public class EffectsTests : GameTest
 		return UnityHost.Add<T>(go);
 	}
 
-	// J34: the saved camera is on after the 3 s spectator view, the Camera button cycles 3, 4, 1 and saves it, and the
+	// The saved camera is on after the 3 s spectator view, the Camera button cycles 3, 4, 1 and saves it, and the
 	// player car's wreck brings back the spectator camera and flashes the wrecked message.
 	[Fact]
 	public void SwapCamerasCyclesAndShowsWreck()
@@ -57,7 +57,7 @@ public class EffectsTests : GameTest
 		Assert.True(swap.wreckedmessage.activeSelf);
 	}
 
-	// J35: CameraLookAt faces its target, shadowfollow keeps the shadow under the car with its heading, steeringfix
+	// CameraLookAt faces its target, shadowfollow keeps the shadow under the car with its heading, steeringfix
 	// sets the car collection's rotation at the start, and spincube turns at turnSpeed degrees a second.
 	[Fact]
 	public void CameraAndObjectHelpersFollow()
@@ -80,7 +80,7 @@ public class EffectsTests : GameTest
 		Assert.Equal(260f, cube.transform.localEulerAngles.y, 1);
 	}
 
-	// J36: dustscript fades the corner dust with the Velrotia car's sideways slide and the straight dust with its speed
+	// dustscript fades the corner dust with the Velrotia car's sideways slide and the straight dust with its speed
 	// in mph.
 	[Fact]
 	public void DustFadesWithCarSlideAndSpeed()
@@ -111,7 +111,7 @@ public class EffectsTests : GameTest
 		return dust;
 	}
 
-	// J36: each water spray stops while its trigger stays on the "ground" (not on other ground) and starts again on leaving.
+	// Each water spray stops while its trigger stays on the "ground" (not on other ground) and starts again on leaving.
 	[Fact]
 	public void WaterSpraysStopOnGround()
 	{
@@ -138,7 +138,7 @@ public class EffectsTests : GameTest
 		return Collided<T>("wheel" + n).gameObject;
 	}
 
-	// J36: a level-1 LODer shows its renderer inside the nested LOD1-LOD5 zones and hides it on leaving the LOD1 zone.
+	// A level-1 LODer shows its renderer inside the nested LOD1-LOD5 zones and hides it on leaving the LOD1 zone.
 	[Fact]
 	public void LoderShowsInsideItsZone()
 	{
@@ -160,7 +160,7 @@ public class EffectsTests : GameTest
 		Assert.False(rend.enabled);
 	}
 
-	// J36: carcrashes plays the crash sound for a hit harder than 2 only; TireToWheel puts the wheel model on the
+	// carcrashes plays the crash sound for a hit harder than 2 only; TireToWheel puts the wheel model on the
 	// ground hit at the steer angle, smokes while the tyre slips past its grip and drops the wheel in the air.
 	[Fact]
 	public void CrashSoundAndTyreOnGround()
@@ -200,7 +200,7 @@ public class EffectsTests : GameTest
 		Assert.Equal(0.1f - 0.4f * 0.05f, tire.transform.localPosition.y, 4);
 	}
 
-	// J36: ReverseNormals turns the mesh inside out at the start: normals negated, each triangle's winding swapped.
+	// ReverseNormals turns the mesh inside out at the start: normals negated, each triangle's winding swapped.
 	[Fact]
 	public void ReverseNormalsFlipsMesh()
 	{
@@ -218,7 +218,7 @@ public class EffectsTests : GameTest
 		Assert.Equal(new[] { 1, 2, 0 }, mesh.GetTriangles(1));
 	}
 
-	// J43: touches that begin on GUIShoot4 fire bullets forward, three to a magazine, then the gun reloads and fires again,
+	// Touches that begin on GUIShoot4 fire bullets forward, three to a magazine, then the gun reloads and fires again,
 	// also on a frame that runs no physics step.
 	[Fact]
 	public void ShipFiresThreeThenReloads()

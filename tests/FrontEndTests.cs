@@ -4,7 +4,7 @@ using Xunit;
 
 public class FrontEndTests : GameTest
 {
-	// J1: the start runs the title screens by elapsed time, and LoadMenu loads the main menu.
+	// The start runs the title screens by elapsed time, and LoadMenu loads the main menu.
 	[Fact]
 	public void TitleSequenceReachesMainMenu()
 	{
@@ -27,7 +27,7 @@ public class FrontEndTests : GameTest
 		Assert.NotNull(GameObject.Find("MainMenuController").GetComponent<MainMenuController>());
 	}
 
-	// J1: the rebel title goes to its own menu once 2.9 s have passed, and LoadLoch loads its track.
+	// The rebel title goes to its own menu once 2.9 s have passed, and LoadLoch loads its track.
 	[Fact]
 	public void RebelTitleAndLochButton()
 	{

@@ -1,11 +1,11 @@
-// Front-end jobs J2-J11: the menus, loaders, career buttons, option toggles and livery, run through the frame loop.
+// Front-end jobs: the menus, loaders, career buttons, option toggles and livery, run through the frame loop.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class MenuTests : GameTest
 {
-	// J2: the main menu opens with its buttons and the canvas hidden for half a second; Career shows its panel,
+	// The main menu opens with its buttons and the canvas hidden for half a second; Career shows its panel,
 	// writes wf=0 and hides the canvas again; the level, link, wf, 3-in-a-row and rebel10 buttons write and load.
 	[Fact]
 	public void MainMenuPanelsAndButtons()
@@ -42,7 +42,7 @@ public class MenuTests : GameTest
 		AssertSeriesReset();
 	}
 
-	// J2: Next shows pages 2-4 one a press; step 5 shows back, hides next and writes instructions=2, which stops the
+	// Next shows pages 2-4 one a press; step 5 shows back, hides next and writes instructions=2, which stops the
 	// blinking prompt and hides the instructions text; a press past step 5 wraps back to page 1.
 	[Fact]
 	public void InstructionPagesWrapAndMarkRead()
@@ -73,7 +73,7 @@ public class MenuTests : GameTest
 		Assert.True(menu.instructions1.activeSelf && menu.next1.activeSelf && !menu.back1.activeSelf);
 	}
 
-	// J3: the quick-race menu starts on its home screen; Options shows the control and camera buttons, which write
+	// The quick-race menu starts on its home screen; Options shows the control and camera buttons, which write
 	// "controls" and "camera"; QuickRace shows the tracks and a track loads its scene; the chase camera shows only
 	// when European >= 1 was saved before the menu started.
 	[Fact]
@@ -104,7 +104,7 @@ public class MenuTests : GameTest
 		Assert.Equal(3f, PlayerPrefs.GetFloat("camera"));
 	}
 
-	// J4: the rebel menu switches its two panels; loadnorthampton writes wf=0 and loads its track; rebel10 resets
+	// The rebel menu switches its two panels; loadnorthampton writes wf=0 and loads its track; rebel10 resets
 	// the series and loads build index 30-32.
 	[Fact]
 	public void RebelMenu()
@@ -124,7 +124,7 @@ public class MenuTests : GameTest
 		AssertSeriesReset();
 	}
 
-	// J5: the plain loaders load their scenes; both restarts reload the scene they are in; exit quits;
+	// The plain loaders load their scenes; both restarts reload the scene they are in; exit quits;
 	// deleteprogress deletes every pref and mainmenu writes wf=0 as it loads.
 	[Fact]
 	public void PlainLoaders()
@@ -162,7 +162,7 @@ public class MenuTests : GameTest
 		Assert.Equal("MainMenuHover", Loaded());
 	}
 
-	// J6: a touch that ends on a track's texture shows the loading screen and loads that track, one that only begins
+	// A touch that ends on a track's texture shows the loading screen and loads that track, one that only begins
 	// there does nothing; the hover and MR menus run at timeScale 1; mainmenuMR deletes Goal1/Goal2 on Awake and a
 	// touch ending on "Exit" quits.
 	[Fact]
@@ -193,7 +193,7 @@ public class MenuTests : GameTest
 		Assert.Equal("cartennis", UnityHost.SceneName);
 	}
 
-	// J7: back to the menu turns the sound off and hides the advert, canvas and fake GUI on Awake; a second later
+	// Back to the menu turns the sound off and hides the advert, canvas and fake GUI on Awake; a second later
 	// the sound comes back and "MainMenuBangerNEW" loads. mainmenupressed.MainMenu shows its menu object.
 	[Fact]
 	public void BackToMenu()
@@ -214,7 +214,7 @@ public class MenuTests : GameTest
 		Assert.True(pressed.MainMenuObj.activeSelf);
 	}
 
-	// J8: the main menu's Career button loads the rung saved under "level" (3 -> bluetoprace) and shows the crazy
+	// The main menu's Career button loads the rung saved under "level" (3 -> bluetoprace) and shows the crazy
 	// race and F1 test once National >= 1; CareerModeNew does the same (8 -> fig8world).
 	[Fact]
 	public void ContinueCareer()
@@ -236,7 +236,7 @@ public class MenuTests : GameTest
 		Assert.Equal("fig8world", Loaded());
 	}
 
-	// J9: the reset button and the completion scene's Start both put the career back to level 1 and save it.
+	// The reset button and the completion scene's Start both put the career back to level 1 and save it.
 	[Fact]
 	public void ResetCareerToLevelOne()
 	{
@@ -252,7 +252,7 @@ public class MenuTests : GameTest
 		Assert.Equal(1, Saved("level"));
 	}
 
-	// J10: the detail toggle starts on 1 with no saved value, each press cycles "detail" 2 -> 1 and swaps its
+	// The detail toggle starts on 1 with no saved value, each press cycles "detail" 2 -> 1 and swaps its
 	// images, and the race's TrackDetailOnOff shows Low or High from it.
 	[Fact]
 	public void DetailToggle()
@@ -271,7 +271,7 @@ public class MenuTests : GameTest
 		Assert.True(detail.imageon.activeSelf && !detail.imageoff.activeSelf);
 	}
 
-	// J10: damage starts on (1) and each press cycles "damage" 2 -> 1; the bleeper starts off (2) and squeal on (1),
+	// Damage starts on (1) and each press cycles "damage" 2 -> 1; the bleeper starts off (2) and squeal on (1),
 	// a press cycles each; the how-often buttons save 30, 15 and 2.
 	[Fact]
 	public void DamageAndBleeperToggles()
@@ -303,7 +303,7 @@ public class MenuTests : GameTest
 		Assert.Equal(2, Saved("howoften"));
 	}
 
-	// J11: the livery picker puts the saved livery on the car's seven renderers and saves each choice; in the race
+	// The livery picker puts the saved livery on the car's seven renderers and saves each choice; in the race
 	// YourLivery and playersSkin put materials[livery % count] on their renderers.
 	[Fact]
 	public void LiveryChosenAndWorn()
@@ -331,7 +331,7 @@ public class MenuTests : GameTest
 			skin.rendinstockbars, skin.rendstockchas, skin.rendinside);
 	}
 
-	// J11: right from livery 14 wraps to 0 and left from 0 wraps to 14, shown and saved.
+	// Right from livery 14 wraps to 0 and left from 0 wraps to 14, shown and saved.
 	[Fact]
 	public void LiveryWrapsAtBothEnds()
 	{

@@ -1,4 +1,4 @@
-// Front-end jobs J12-J21: the pause menu, titles, trophy cabinets, statistics, the career ladder and the menu helpers,
+// Front-end jobs: the pause menu, titles, trophy cabinets, statistics, the career ladder and the menu helpers,
 // each run from its start through the frame loop.
 using System.Linq;
 using System.Reflection;
@@ -8,7 +8,7 @@ using Xunit;
 
 public class ProgressTests : GameTest
 {
-	// J12: Pause stops time and sound and shows the pause panels, a second Pause resumes; Restart counts the restart
+	// Pause stops time and sound and shows the pause panels, a second Pause resumes; Restart counts the restart
 	// and reloads the race; MainMenubt resets the series keys and loads the menu.
 	[Fact]
 	public void PauseMenuPausesRestartsAndLeaves()
@@ -43,7 +43,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("restart"));
 	}
 
-	// J12: in the rebel series (wf 5) the pause menu offers the next race instead of a restart, and leaves for the
+	// In the rebel series (wf 5) the pause menu offers the next race instead of a restart, and leaves for the
 	// rebel menu.
 	[Fact]
 	public void PauseMenuInRebelSeriesOffersNextRace()
@@ -62,7 +62,7 @@ public class ProgressTests : GameTest
 		Assert.Equal("RebelMainMenu", UnityHost.SceneName);
 	}
 
-	// J13: Titles and TitlesNew show the saved title counts, each under its own name.
+	// Titles and TitlesNew show the saved title counts, each under its own name.
 	[Fact]
 	public void TitlesShowSavedCounts()
 	{
@@ -77,7 +77,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, Texts(b.European, b.British, b.UK, b.Fig8, b.Worlds, b.National));
 	}
 
-	// J14: AddsUp turns a rebel track grade past 6 into a cup and restarts the grade, shows a cup from grade 6 and the
+	// AddsUp turns a rebel track grade past 6 into a cup and restarts the grade, shows a cup from grade 6 and the
 	// cabinet of a counted track; rebels10 waits for all three tracks.
 	[Fact]
 	public void AddsUpCountsRebelCups()
@@ -95,7 +95,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("ManchesterBangerc"));
 	}
 
-	// J14: AddsUpCompletitions counts a track grade past 5 as a cup, a world-final win (manwf 1) as manwfwins + 1, keeps
+	// AddsUpCompletitions counts a track grade past 5 as a cup, a world-final win (manwf 1) as manwfwins + 1, keeps
 	// the streak record, and shows the first car while no title opens the others.
 	[Fact]
 	public void CompletionsCabinetCountsCupsAndWorldFinals()
@@ -116,7 +116,7 @@ public class ProgressTests : GameTest
 			.Select(k => PlayerPrefs.GetInt(k)));
 	}
 
-	// J14: Trophy shows the medals up to the saved grade of its own track only.
+	// Trophy shows the medals up to the saved grade of its own track only.
 	[Fact]
 	public void TrophyShowsMedalsUpToGrade()
 	{
@@ -128,7 +128,7 @@ public class ProgressTests : GameTest
 		Assert.Equal("11100", Shown(trophy.mwhite, trophy.myellow, trophy.mblue, trophy.mred, trophy.msuperstar));
 	}
 
-	// J15: stats shows the win percentages and the score, and saves a new high score; a later, lower score leaves it.
+	// stats shows the win percentages and the score, and saves a new high score; a later, lower score leaves it.
 	[Fact]
 	public void StatsScoreAndHighScore()
 	{
@@ -147,7 +147,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(1406.25f, PlayerPrefs.GetFloat("HighScore"));
 	}
 
-	// J15: Rebel10Stats takes a finished series' position total as the record and grades it; an unfinished series
+	// Rebel10Stats takes a finished series' position total as the record and grades it; an unfinished series
 	// leaves the record.
 	[Fact]
 	public void RebelStatsGradeTheRecord()
@@ -166,7 +166,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(new[] { "12", "45", "European" }, Texts(s.latesttext, s.recordtext, s.gradetext));
 	}
 
-	// J16: rung 5 starts with its message and writes level 5; a win with two European titles shows the fireworks,
+	// Rung 5 starts with its message and writes level 5; a win with two European titles shows the fireworks,
 	// empties the screen after 8 s and loads "eurotoprace" with European 3; a loss on rung 6 reloads "eurotoprace".
 	[Fact]
 	public void CareerLadderMovesUpOnAWinAndRetriesOnALoss()
@@ -208,7 +208,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(6, PlayerPrefs.GetInt("level"));
 	}
 
-	// J16: a win on rung 5 counts one European title even when the frame rate drops while the result is shown.
+	// A win on rung 5 counts one European title even when the frame rate drops while the result is shown.
 	[Fact]
 	public void CareerLadderCountsATitleOnce()
 	{
@@ -224,7 +224,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(3, PlayerPrefs.GetInt("European"));
 	}
 
-	// J17: each press of the track button shows the next track alone and puts the car back at the restart point; after
+	// Each press of the track button shows the next track alone and puts the car back at the restart point; after
 	// track 10 it comes round to track 1.
 	[Fact]
 	public void TrackButtonCyclesTracks()
@@ -248,7 +248,7 @@ public class ProgressTests : GameTest
 		Assert.Equal("1000000000", Shown(tracks));
 	}
 
-	// J18: the twelve track buttons appear 0.2 s apart; back hides them and starts again.
+	// The twelve track buttons appear 0.2 s apart; back hides them and starts again.
 	[Fact]
 	public void MenuTracksAppearInTurn()
 	{
@@ -264,7 +264,7 @@ public class ProgressTests : GameTest
 		Assert.Equal("110000000000", Shown(tracks));
 	}
 
-	// J19: a mouse press on a link opens the page of its `selected` number.
+	// A mouse press on a link opens the page of its `selected` number.
 	[Fact]
 	public void LinkOpensItsPage()
 	{
@@ -277,7 +277,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(new[] { "https://www.facebook.com/groups/ExampleRacingGroup/" }, UnityHost.Urls);
 	}
 
-	// J20: a wide screen gives the main camera a field of view of 47, a 4:3 screen 60; the frame rate is set to 50.
+	// A wide screen gives the main camera a field of view of 47, a 4:3 screen 60; the frame rate is set to 50.
 	[Fact]
 	public void ScreenSetUpFitsCameraAndFrameRate()
 	{
@@ -297,7 +297,7 @@ public class ProgressTests : GameTest
 		Assert.Equal(50, Application.targetFrameRate);
 	}
 
-	// J21: the dad car's own speed and damage set the messages: healthy while undamaged, "He is doing good!" and then
+	// The dad car's own speed and damage set the messages: healthy while undamaged, "He is doing good!" and then
 	// "HE NEEDS HELP!" once he has been slow for over a second after getting going, "Wrecked!" past 750.
 	[Fact]
 	public void DadsProgressFollowsTheDadCar()

@@ -1,4 +1,4 @@
-// Race jobs J22-J33: careers, lap counting, positions, timers, grids, starts and switches, joined as a race scene
+// Race jobs: careers, lap counting, positions, timers, grids, starts and switches, joined as a race scene
 // joins them and run through the frame loop with the host's triggers.
 using System.Linq;
 using System.Reflection;
@@ -109,7 +109,7 @@ public class RaceTests : GameTest
 		return career;
 	}
 
-	// J22: at grade 0 the player starts on the white spot with its message and is held until 5 s; winning the last
+	// At grade 0 the player starts on the white spot with its message and is held until 5 s; winning the last
 	// lap while first writes grade 1, and 8 s later the track reloads with the player on the yellow spot.
 	[Fact]
 	public void TrackCareerWinRaisesGradeAndReloads()
@@ -139,7 +139,7 @@ public class RaceTests : GameTest
 		Assert.Equal(6f, career.player.GetComponent<releasecars>().release);
 	}
 
-	// J22: a loss (here level on laps with a car that crossed first) says "Try Again.", keeps the grade and reloads;
+	// A loss (here level on laps with a car that crossed first) says "Try Again.", keeps the grade and reloads;
 	// with damage off progression is disabled, and a win then only congratulates.
 	[Fact]
 	public void TrackCareerLossAndDamageOff()
@@ -166,7 +166,7 @@ public class RaceTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("ManchesterBanger"));
 	}
 
-	// J22: Birmingham waits 0.3 s before a loss and looks at the lead again, so a win at the line never shows "Try
+	// Birmingham waits 0.3 s before a loss and looks at the lead again, so a win at the line never shows "Try
 	// Again."; the Fone career keeps its own grade, and a win there at grade 4 makes 5.
 	[Fact]
 	public void BirminghamAndFoneCareers()
@@ -193,7 +193,7 @@ public class RaceTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("ManchesterBanger"));
 	}
 
-	// J23: the banger career shows the grade's start message, counts the race as started ("rs") 10.5 s in; a win
+	// The banger career shows the grade's start message, counts the race as started ("rs") 10.5 s in; a win
 	// while first plays the win sound, counts "rw" (and a top-dog win above half the races), raises the track's
 	// grade and reloads the track 8 s later.
 	[Fact]
@@ -217,7 +217,7 @@ public class RaceTests : GameTest
 		Assert.Equal(new[] { "track", "track" }, UnityHost.Loads);
 	}
 
-	// J23: at grade 5 the field starts in the championship order behind the player's spot, at grade 6 in reverse
+	// At grade 5 the field starts in the championship order behind the player's spot, at grade 6 in reverse
 	// order; a win at grade 5 makes 6, shows the British title and goes to the main menu 6 s later.
 	[Fact]
 	public void BangerCareerChampionshipGrids()
@@ -244,7 +244,7 @@ public class RaceTests : GameTest
 		Assert.Equal("BangersUnlimited2MainMenu", UnityHost.SceneName);
 	}
 
-	// J23: in the world final (wf 1) every track is grade 6: a win counts "rwwf", marks the track's final won and
+	// In the world final (wf 1) every track is grade 6: a win counts "rwwf", marks the track's final won and
 	// goes to the menu 8 s later, leaving the track's grade; in three-in-a-row (wf 3) a win adds to the streak and
 	// loads one of the build indexes 26-28 3 s later.
 	[Fact]
@@ -272,7 +272,7 @@ public class RaceTests : GameTest
 		Assert.Contains(UnityHost.Loads.Last(), new[] { "26", "27", "28" });
 	}
 
-	// J23: a win is the race's one result: in the world final the menu follows 8 s later with no "Try Again." shown
+	// A win is the race's one result: in the world final the menu follows 8 s later with no "Try Again." shown
 	// from the frames before the lead was known.
 	[Fact]
 	public void BangerCareerWinIsTheOnlyResult()
@@ -291,7 +291,7 @@ public class RaceTests : GameTest
 		Assert.Equal(new[] { "track", "BangersUnlimited2MainMenu" }, UnityHost.Loads);
 	}
 
-	// J23: in rebels mode the lead is followed too, so a win while first raises the track's grade.
+	// In rebels mode the lead is followed too, so a win while first raises the track's grade.
 	[Fact]
 	public void BangerCareerRebelsModeWin()
 	{
@@ -303,7 +303,7 @@ public class RaceTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("ManchesterBanger"));
 	}
 
-	// J24: a race of the rebel 10-race series (wf 5) draws its grade, counts the race, and at the end shows the race
+	// A race of the rebel 10-race series (wf 5) draws its grade, counts the race, and at the end shows the race
 	// number, the player's place and the position total, saves the total and loads one of indexes 30-32 6 s later.
 	[Fact]
 	public void RebelSeriesRaceAddsPosition()
@@ -330,7 +330,7 @@ public class RaceTests : GameTest
 		Assert.Contains(UnityHost.Loads.Last(), new[] { "30", "31", "32" });
 	}
 
-	// J24: the nextrace button skips the race as 16th and loads the next one; the eleventh race ends the series as
+	// The nextrace button skips the race as 16th and loads the next one; the eleventh race ends the series as
 	// complete and goes to the rebel menu.
 	[Fact]
 	public void RebelSeriesSkipAndEnd()
@@ -351,7 +351,7 @@ public class RaceTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("complete"));
 	}
 
-	// J24: a win in the rebel career (wf 0) is saved in "rw" and is the race's one result: no "Try Again." from the
+	// A win in the rebel career (wf 0) is saved in "rw" and is the race's one result: no "Try Again." from the
 	// frames before the lead was known, one reload.
 	[Fact]
 	public void RebelCareerWinIsSavedAndTheOnlyResult()
@@ -372,7 +372,7 @@ public class RaceTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("SkegRebel"));
 	}
 
-	// J24: a series race that ends as the frame rate drops still loads the next race (index 30-32), once.
+	// A series race that ends as the frame rate drops still loads the next race (index 30-32), once.
 	[Fact]
 	public void RebelSeriesRaceLoadsNextRaceOnce()
 	{
@@ -386,7 +386,7 @@ public class RaceTests : GameTest
 		Assert.Contains(UnityHost.Loads.Last(), new[] { "30", "31", "32" });
 	}
 
-	// J25: a lap counts only after the three sectors and then the line: the HUD shows "lap / total", the countdown
+	// A lap counts only after the three sectors and then the line: the HUD shows "lap / total", the countdown
 	// object for the laps to go, and at the last lap only the finish object; LapCounterAI counts the same way.
 	[Fact]
 	public void LapCountersCountSectorsThenLine()
@@ -413,7 +413,7 @@ public class RaceTests : GameTest
 		Assert.Equal("000001", Shown(player.five, player.four, player.three, player.two, player.one, player.finish));
 	}
 
-	// J26: Sector1 and Sector2 mark a car's sectors on the line's Laps, which counts the car's lap at the line and
+	// Sector1 and Sector2 mark a car's sectors on the line's Laps, which counts the car's lap at the line and
 	// clears them, and counts each car that enters the line into player1pos; LapsBanger counts from the sectors it
 	// holds and marks the player's car at its line, counts a car's next lap though another car sat in its line
 	// between, and counts cars 11 and 12.
@@ -457,7 +457,7 @@ public class RaceTests : GameTest
 		Assert.Equal(new[] { 1, 1 }, new[] { banger.car11lap, banger.car12lap });
 	}
 
-	// J27: at the line the player's place counts every car with at least its laps (one level on laps crossed first,
+	// At the line the player's place counts every car with at least its laps (one level on laps crossed first,
 	// so is ahead), shows for 4 s and then clears; only a car ahead on laps bleeps; each finisher is marked finished
 	// and counted in positioncheck, and the player's last place stays.
 	[Fact]
@@ -485,7 +485,7 @@ public class RaceTests : GameTest
 		Assert.Equal(3f, pos.positionP1);
 	}
 
-	// J22, J27: in the beat-dad race the career and positionsbeatdad follow dad's car (the human drives car11): dad
+	// In the beat-dad race the career and positionsbeatdad follow dad's car (the human drives car11): dad
 	// first at the last lap makes grade 1; both finishers are marked finished.
 	[Fact]
 	public void BeatDadCareerFollowsDad()
@@ -515,7 +515,7 @@ public class RaceTests : GameTest
 		Assert.Equal(1f, pos.positioncheck);
 	}
 
-	// J28: timer times each lap from the race start at the line, keeps the fastest, and stops the total clock after
+	// timer times each lap from the race start at the line, keeps the fastest, and stops the total clock after
 	// the last lap; timerai times its car's laps between the line and sector 2.
 	[Fact]
 	public void TimersTimeLaps()
@@ -541,7 +541,7 @@ public class RaceTests : GameTest
 		Assert.Equal(total, clock.totaltime.text);
 	}
 
-	// J28: timer's total clock keeps real time when each frame lasts a fractional number of milliseconds.
+	// timer's total clock keeps real time when each frame lasts a fractional number of milliseconds.
 	[Fact]
 	public void TimerTotalKeepsRealTime()
 	{
@@ -552,7 +552,7 @@ public class RaceTests : GameTest
 		Assert.Equal("0:10.00", clock.totaltime.text);
 	}
 
-	// J29: with a fixed seed the sixteen cars of race 1 are placed, by the end of the placing frames, on sixteen
+	// With a fixed seed the sixteen cars of race 1 are placed, by the end of the placing frames, on sixteen
 	// distinct slots, each group on its own five (the last group six).
 	[Fact]
 	public void RandomGridSettlesOnDistinctSlots()
@@ -571,7 +571,7 @@ public class RaceTests : GameTest
 		}
 	}
 
-	// J30: an AI banger is held with its driver off until its release time, then driven and free to move, and a
+	// An AI banger is held with its driver off until its release time, then driven and free to move, and a
 	// second later releasecars turns itself off; at the championship grades every banger goes at 5 s; a survive car
 	// is held from its first frame until 5 s.
 	[Fact]
@@ -616,7 +616,7 @@ public class RaceTests : GameTest
 		Assert.Equal(0, (int)held.constraints);
 	}
 
-	// J31: the graded start counts down 5 to 1 in green with the bleep, then sends each grade in its colour and
+	// The graded start counts down 5 to 1 in green with the bleep, then sends each grade in its colour and
 	// clears at 9.5 s; the all-go start with fireworks says "Go!" at 5 s and clears at 5.5 s.
 	[Fact]
 	public void StartLightsCountDown()
@@ -645,7 +645,7 @@ public class RaceTests : GameTest
 		Assert.False(graded.bleep.activeSelf);
 	}
 
-	// J32: DisableCaution plays the green sound after sec (once: stopped, it is not started again the next frame)
+	// DisableCaution plays the green sound after sec (once: stopped, it is not started again the next frame)
 	// and hides the caution 3 s later; EnableOnLap1CS shows its object after sec; Deactivate hides its object after
 	// secs; SelfDestruct removes its object after its time.
 	[Fact]
@@ -674,7 +674,7 @@ public class RaceTests : GameTest
 		Assert.False(caution.objectToActivate2.activeSelf);
 	}
 
-	// J33: the benchmark adds a car every interval, shows the count, records the frame rate at 10 and 20 cars, and the
+	// The benchmark adds a car every interval, shows the count, records the frame rate at 10 and 20 cars, and the
 	// end screen shows them, hides the distributor and shows the adverts.
 	[Fact]
 	public void CarCountBenchmark()
