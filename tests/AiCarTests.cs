@@ -63,14 +63,14 @@ public class AiCarTests : GameTest
 		return driver;
 	}
 
-	static object F(Component c, string field) { return c.GetType().GetField(field).GetValue(c); }
+	static object Field(Component c, string field) { return c.GetType().GetField(field).GetValue(c); }
 
-	static WheelCollider W(Component c, string wheel) { return (WheelCollider)F(c, wheel + "Wheel"); }
+	static WheelCollider Wheel(Component c, string wheel) { return (WheelCollider)Field(c, wheel + "Wheel"); }
 
 	// The left wheel of the driven axle, or of the other one.
 	static float Driven(Component c, bool driven)
 	{
-		return W(c, Array.IndexOf(FrontDriven, c.GetType()) >= 0 == driven ? "frontLeft" : "rearLeft").motorTorque;
+		return Wheel(c, Array.IndexOf(FrontDriven, c.GetType()) >= 0 == driven ? "frontLeft" : "rearLeft").motorTorque;
 	}
 
 	// Every AI driver steers toward a target to its right, then to its left, and drives its driven wheels.
@@ -83,13 +83,13 @@ public class AiCarTests : GameTest
 		UnityHost.Frames(5);
 		foreach (Component c in cars)
 		{
-			Assert.True(W(c, "frontLeft").steerAngle > 0 && W(c, "frontRight").steerAngle == W(c, "frontLeft").steerAngle, c.name);
+			Assert.True(Wheel(c, "frontLeft").steerAngle > 0 && Wheel(c, "frontRight").steerAngle == Wheel(c, "frontLeft").steerAngle, c.name);
 			Assert.True(Driven(c, true) > 0 && Driven(c, false) == 0, c.name);
-			((Transform)F(c, "target")).position = new Vector3(-10, 0, 30);
+			((Transform)Field(c, "target")).position = new Vector3(-10, 0, 30);
 		}
 		UnityHost.Frames(5);
 		foreach (Component c in cars)
-			Assert.True(W(c, "frontLeft").steerAngle < 0, c.name);
+			Assert.True(Wheel(c, "frontLeft").steerAngle < 0, c.name);
 	}
 
 	// In a Brake zone a driver above its corner speed turns its driven wheels backwards and one below it drives
@@ -116,7 +116,7 @@ public class AiCarTests : GameTest
 		foreach (Component c in careful)
 		{
 			bool retires = c is AiCarControllerG40 || c.name.ToLower().Contains("legend");
-			Assert.Equal(!retires, (bool)F(c, "Navigate"));
+			Assert.Equal(!retires, (bool)Field(c, "Navigate"));
 			Assert.Equal(!retires, c.GetComponent<WaypointProgressTrackerBanger>().enabled);
 			if (!retires)
 				Assert.Equal(0.6f, c.GetComponent<Rigidbody>().drag);
@@ -145,7 +145,7 @@ public class AiCarTests : GameTest
 				Assert.True(Driven(c, !(c is AiCarControllerDemolition)) < 0, c.name + " at " + dt);
 		}
 		Component lessParameters = cars.Find(c => c is AiCarControllerBangerLessParameters);
-		Assert.Equal("32 MPH", ((UnityEngine.UI.Text)F(lessParameters, "mphText")).text);
+		Assert.Equal("32 MPH", ((UnityEngine.UI.Text)Field(lessParameters, "mphText")).text);
 	}
 
 	// Fone2 and Fone2shale lift off, no torque, for a sharp turn (target over 0.8 to the side) either way.
@@ -181,29 +181,29 @@ public class AiCarTests : GameTest
 			UnityHost.Frames(2);
 			foreach (Component c in ladder)
 			{
-				Assert.Equal(power * 10, W(c, "frontLeft").motorTorque);
-				Assert.Equal(power > 0, (bool)F(c, "Navigate"));
+				Assert.Equal(power * 10, Wheel(c, "frontLeft").motorTorque);
+				Assert.Equal(power > 0, (bool)Field(c, "Navigate"));
 			}
 		}
 
 		foreach (float hit in new float[] { 10, 20, 20, 20 })
 		{
-			Assert.True((bool)F(rebel, "Navigate"));
+			Assert.True((bool)Field(rebel, "Navigate"));
 			UnityHost.Collide(rebel.gameObject, wall, new Vector3(hit, 0, 0), new Vector3(), new Vector3());
 			UnityHost.Frame();
 		}
 		UnityHost.Frame();
-		Assert.False((bool)F(rebel, "Navigate"));
-		Assert.Equal(0, W(rebel, "frontLeft").motorTorque);
-		Assert.Equal(3, ((AudioSource)F(rebel, "bighit")).oneShots.Count);
+		Assert.False((bool)Field(rebel, "Navigate"));
+		Assert.Equal(0, Wheel(rebel, "frontLeft").motorTorque);
+		Assert.Equal(3, ((AudioSource)Field(rebel, "bighit")).oneShots.Count);
 
 		UnityHost.Collide(banger.gameObject, wall, new Vector3(500, 0, 0), new Vector3(), new Vector3());
 		UnityHost.Frames(2);
-		Assert.True((bool)F(banger, "Navigate"));
+		Assert.True((bool)Field(banger, "Navigate"));
 		UnityHost.Collide(banger.gameObject, wall, new Vector3(60, 0, 0), new Vector3(), new Vector3());
 		UnityHost.Frames(2);
 		Assert.False(banger.GetComponent<WaypointProgressTrackerBanger>().enabled || banger.GetComponent<RespawnaidragforceBanger>().enabled);
-		Assert.Equal(-5f, W(banger, "frontLeft").steerAngle);
+		Assert.Equal(-5f, Wheel(banger, "frontLeft").steerAngle);
 		Assert.Equal(0.6f, banger.GetComponent<Rigidbody>().drag);
 		Assert.Equal(0, Driven(banger, true));
 	}
@@ -217,25 +217,25 @@ public class AiCarTests : GameTest
 		Component[] cars = Array.ConvertAll(types, t => Ai(t, 10, 30));
 		UnityHost.Run(8.9f);
 		foreach (Component c in cars)
-			Assert.False((bool)F(c, "Reverseie"));
+			Assert.False((bool)Field(c, "Reverseie"));
 		for (int i = 0; i < cars.Length; i++)
 		{
 			UnityHost.Run(i == 0 ? 0.2f : i == 1 ? 11f : 0);
 			Component c = cars[i];
-			Assert.True((bool)F(c, "Reverseie"), c.name);
+			Assert.True((bool)Field(c, "Reverseie"), c.name);
 			Assert.False(c.GetComponent<WaypointProgressTrackerBanger>().enabled);
 			Assert.True(Driven(c, true) < 0);
-			Assert.Equal(c is AiCarControllerFone3shale ? 0 : 1, Math.Abs((float)F(c, "horizontalInput")));
+			Assert.Equal(c is AiCarControllerFone3shale ? 0 : 1, Math.Abs((float)Field(c, "horizontalInput")));
 			if (i == 0)
-				Assert.False((bool)F(cars[1], "Reverseie"));
+				Assert.False((bool)Field(cars[1], "Reverseie"));
 		}
 		foreach (Component c in cars)
 			c.GetComponent<Rigidbody>().velocity = c.transform.forward * 10;
 		UnityHost.Run(4f);
 		foreach (Component c in cars)
 		{
-			Assert.False((bool)F(c, "Reverseie"));
-			Assert.True((bool)F(c, "Navigate") && c.GetComponent<WaypointProgressTrackerBanger>().enabled, c.name);
+			Assert.False((bool)Field(c, "Reverseie"));
+			Assert.True((bool)Field(c, "Navigate") && c.GetComponent<WaypointProgressTrackerBanger>().enabled, c.name);
 			Assert.True(Driven(c, true) > 0, c.name);
 		}
 	}
@@ -258,13 +258,13 @@ public class AiCarTests : GameTest
 			{
 				Component c = cars[i];
 				bool fone = c is AiCarControllerFone3shale;
-				if (start[i] == 0 && (bool)F(c, "Reverseie"))
+				if (start[i] == 0 && (bool)Field(c, "Reverseie"))
 					start[i] = frame;
 				if (start[i] > 0 && frame == start[i] + (fone ? 215 : 63))
 				{
-					Assert.InRange((float)F(c, "stucktime"), fone ? -0.6f : 0.4f, fone ? -0.4f : 0.6f);
-					Assert.True((bool)F(c, "Navigate") && c.GetComponent<WaypointProgressTrackerBanger>().enabled, c.name);
-					Assert.Equal(30f, (float)F(c, "cornerspeed"));
+					Assert.InRange((float)Field(c, "stucktime"), fone ? -0.6f : 0.4f, fone ? -0.4f : 0.6f);
+					Assert.True((bool)Field(c, "Navigate") && c.GetComponent<WaypointProgressTrackerBanger>().enabled, c.name);
+					Assert.Equal(30f, (float)Field(c, "cornerspeed"));
 					Assert.NotEqual(0.6f, c.GetComponent<Rigidbody>().drag);
 					checks++;
 				}
