@@ -229,8 +229,10 @@ public class AiCarTests : GameTest
 			if (i == 0)
 				Assert.False((bool)Field(cars[1], "Reverseie"));
 		}
+		// Freed at 11 mph, under the 15 at which a driver takes up full throttle again, so Demolition drives on even when its
+		// random stuck wait has it backing out once more at this moment.
 		foreach (Component c in cars)
-			c.GetComponent<Rigidbody>().velocity = c.transform.forward * 10;
+			c.GetComponent<Rigidbody>().velocity = c.transform.forward * 5;
 		UnityHost.Run(4f);
 		foreach (Component c in cars)
 		{
