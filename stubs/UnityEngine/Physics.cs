@@ -45,12 +45,9 @@ namespace UnityEngine
 		{
 			Vector3 v = (velocity + force * (dt / mass)) * Mathf.Clamp01(1f - drag * dt);
 			Vector3 w = (angularVelocity + torque * (dt / mass)) * Mathf.Clamp01(1f - angularDrag * dt);
-			int frozen = (int)constraints;
-			if ((frozen & 2) != 0)
-				v.x = 0;
-			if ((frozen & 4) != 0)
+			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0)
 				v.y = 0;
-			if ((frozen & 8) != 0)
+			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0)
 				v.z = 0;
 			velocity = v;
 			angularVelocity = w;
