@@ -28,8 +28,8 @@ public WheelCollider wheelCollider;
 		WheelHit hit = new WheelHit();
 		if (collider.GetGroundHit(out hit))
 		{
-			float mgXPos = collider.transform.InverseTransformPoint(hit.point).y;
-			lp.y = mgXPos + collider.radius;
+			float hitY = collider.transform.InverseTransformPoint(hit.point).y;
+			lp.y = hitY + collider.radius;
 			
 			if ( (Mathf.Abs(hit.forwardSlip) >= wheelCollider.forwardFriction.extremumSlip) ||
 				(Mathf.Abs(hit.sidewaysSlip) >= wheelCollider.sidewaysFriction.extremumSlip) ) {
